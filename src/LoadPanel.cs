@@ -1,0 +1,56 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class LoadPanel : MonoBehaviour
+{
+    [Header("存档按钮")]
+    public GameObject[] Buttons;
+    [Header("存档选择")]
+    public GameObject SaveSelect;
+    [Header("存档系统")]
+    public DataSqlite dataSave;
+    public int selectSave;
+    public void UpdatePanel()
+    {
+        gameObject.SetActive(true);
+        DirectoryInfo root = new DirectoryInfo("Assets/");
+        //获取文件夹内所有文件
+        FileInfo[] files = root.GetFiles("*.db", SearchOption.AllDirectories);
+        for (int i = 0; i < files.Length; i++)
+        {
+            // Trim to the part from Assets on, so digits earlier in the full path don't count.
+            string str = files[i].ToString().Substring(files[i].ToString().IndexOf("Assets"));
+            // File i counts as slot i+1 if that number appears anywhere in its path; Buttons needs
+            // an entry for each such index.
+            if (str.Contains((i + 1).ToString()))
+            {
+                Buttons[i].transform.GetChild(0).GetComponent<Text>().text = "存档" + (i+1) + "\n轮数：" + PlayerPrefs.GetInt("saveRound" + (i+1)).ToString();
+                Buttons[i].GetComponent<Image>().color = Color.red;
+            }
+
+        }
+    }
+    public void SelectSave(int n)
+    {
+        SaveSelect.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "是否读取存档\n如果轮数为0请选择新存档\n" + n
+            + "\n轮数：" + PlayerPrefs.GetInt("saveRound" + n.ToString());
+        selectSave = n;
+        SaveSelect.SetActive(true);
+    }
+    public void SelectEnter()
+    {
+        dataSave.dateOption.n = selectSave;
+        dataSave.dateOption.isLoad = 1;
+        SceneManager.LoadScene(1);
+    }
+    /// <summary>
+    /// Sets only the slot; isLoad stays as it was.
+    /// </summary>
+    public void SelectNewSave()
+    {
+        dataSave.dateOption.n = selectSave;
+        SceneManager.LoadScene(1);
+    }
+}
