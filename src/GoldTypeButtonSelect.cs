@@ -12,14 +12,14 @@ public class GoldTypeButtonSelect : MonoBehaviour , IPointerClickHandler
     public void SetInfo(GoldType _goldType)
     {
         // Card text lists name index 0, the main stat, and name index 7 as the top tier.
-        infoText.text = _goldType.GetName((EX)0)+ "\n主属性:"+ _goldType.mainPointSelect + "\n顶级:" + _goldType.GetName((EX)7);
+        infoText.text = _goldType.GetName(0)+ "\n主属性:"+ _goldType.mainPointSelect + "\n顶级:" + _goldType.GetName(7);
         goldType = _goldType;
         this.gameObject.SetActive(true);
     }
     public void ShowInfo()
     {
         string _str = "";
-        _str += goldType.GetName((EX)0) + "-" + goldType.GetName((EX)6) + "-" + goldType.GetName((EX)9) + "\n    " + goldType.typeIntroduce + "\n\n";
+        _str += goldType.GetName(0) + "-" + goldType.GetName(6) + "-" + goldType.GetName(9) + "\n    " + goldType.typeIntroduce + "\n\n";
         for (int i = 0;i<6;i++)
         {
             // Both the influence and growth columns print pointsInfluence, so growth shows the

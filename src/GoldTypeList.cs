@@ -145,11 +145,11 @@ public class GoldTypeList : MonoBehaviour
                 break;
                 //防具
             case 1:
-                // Armor has only stat groups 0 and 2; 0 uses the 12 pools, and 1 or any other
-                // value falls through to null.
+                // Armor has stat groups 0 and 1 (stats 1 to 4) on the 12 pools and 2 on the 56 pools.
                 switch (_mainPoint)
                 {
                     case 0:
+                    case 1:
                         switch (_level)
                         {
                             case 0:

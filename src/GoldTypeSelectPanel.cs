@@ -103,7 +103,7 @@ public class GoldTypeSelectPanel : MonoBehaviour
     public void SetGoldType(GoldType _goldType)
     {
         nowGoldType = _goldType;
-        GoldTypeText.text = _goldType.GetName((EX)0);
+        GoldTypeText.text = _goldType.GetName(0);
         this.gameObject.SetActive(false);
     }
 }

@@ -198,7 +198,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
         {
             NPCName = RandomName.Getinstance().getname(Gender);
         }
-        else if (myTeam.teamName == "印州队")
+        else if (myTeam.teamName == "印洲队")
         {
             NPCName = RandomName.Getinstance().GetIndiaName();
         }
@@ -474,7 +474,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
         {
             winPoint *= 1.5f;
         }
-        if (myTeam.teamType == TeamMain.TeamType.派系团队)
+        if (myTeam.teamType == TeamMain.TeamType.合作类团队)
         {
             NPCRecord += NPCName + "受到了" + myTeam.superfluousNPCNames + "的帮助。\n\n";
             winPoint += myTeam.superfluousPower;

@@ -1,0 +1,56 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StartTests : GameTest
+{
+    [Fact]
+    public void StartMarksTheBaseResolutionsAndOpensTheGame()
+    {
+        StartGame();
+        Assert.Equal(1, Engine.CurrentScene);
+        var able = GameAssets.resolutions.Select((r, i) => r.isAble ? i : -1).Where(i => i >= 0);
+        Assert.Equal(new[] { 0, 18, 24, 25, 43, 50, 55, 56, 71 }, able);
+    }
+
+    [Fact]
+    public void ExitQuits()
+    {
+        Run("click Menu/Exit");
+        Assert.True(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void BackReturnsToTheMenu()
+    {
+        StartGame();
+        Run("click Canvas/Back");
+        Assert.Equal(0, Engine.CurrentScene);
+        Assert.NotNull(Host.Find("Menu/Start"));
+    }
+
+    [Fact]
+    public void SceneStartFillsTheDictionariesAndHidesTheMask()
+    {
+        StartGame();
+        var data = DataSqlite.Instance;
+        Assert.True(data.isDicLoaded);
+        Assert.Equal(GameAssets.dataSave.TagList.Length, data.TagsToInt.Count);
+        Assert.Equal(GameAssets.allEquipment.Length, data.equipment.Count);
+        Assert.Null(Host.Find("Canvas/Mask"));
+    }
+
+    [Fact]
+    public void NextRoundFillsTheTeamsAndShowsTheNextFilm()
+    {
+        StartGame(rounds: 3);
+        var team = Team("中州队");
+        Assert.InRange(team.npcCount, 3, 20);
+        Assert.All(team.NPC, n => Assert.DoesNotContain("·", n.NPCName));
+        Assert.All(Team("印洲队").NPC, n => Assert.Contains("·", n.NPCName));
+        Assert.StartsWith("下一场：", TextOf("Canvas/Teams/中州队/Head/Film"));
+        Assert.Contains("存活率", team.teamRecord);
+        Assert.NotEqual("", TextOf("Canvas/Strongest/Team"));
+        Assert.Equal(3, NextButton.Instance.roundNumber);
+    }
+}
