@@ -95,8 +95,60 @@ public static partial class Scenes
         data.teams = teams.Concat(new[] { grave }).ToArray();
 
         BuildCreate(canvas.transform, data, next, npcPrefab, grave);
+        BuildSettings(canvas.transform, next, pog);
         Obj("Back", canvas.transform).Add<BackMenu>();
         Txt("Text", canvas.transform.Find("Back"), "返回菜单");
+    }
+
+    /// <summary>A toggle of a group, its script added before the Toggle so that its click comes first.</summary>
+    static T Tgl<T>(string name, Transform group, bool on, string label) where T : MonoBehaviour
+    {
+        var go = Obj(name, group);
+        go.Add<Image>();
+        var script = go.Add<T>();
+        var toggle = go.Add<Toggle>();
+        toggle.isOn = on;
+        toggle.group = group.GetComponent<ToggleGroup>();
+        toggle.onValueChanged.AddPersistentListener(script, "IsBeChanged");
+        Txt("Label", go.transform, label);
+        return script;
+    }
+
+    static void BuildSettings(Transform canvas, NextButton next, POGMain pog)
+    {
+        var speed = Obj("Speed", canvas);
+        speed.Add<ToggleGroup>();
+        string[] speedNames = { "慢速", "中速", "快速" };
+        for (int i = 0; i < 3; i++)
+            Tgl<ToggleSelectSpeed>(new[] { "Slow", "Medium", "Fast" }[i], speed.transform, i == 0, speedNames[i])
+                .GetComponent<Toggle>().onValueChanged.AddPersistentListener(next, "ChangeStopTime", i);
+
+        var autoSave = Obj("AutoSave", canvas);
+        autoSave.Add<ToggleGroup>();
+        foreach (var rounds in new[] { 10, 20, 50 })
+        {
+            var dif = Tgl<ToggleSelectDif>("Save" + rounds, autoSave.transform, rounds == 20, rounds + "轮自动存档");
+            dif.RoundNumSave = rounds;
+            dif.GameManager = next;
+        }
+
+        var reward = Obj("Reward", canvas);
+        reward.Add<ToggleGroup>();
+        string[] rewardNames = { "Normal", "Gold", "GNL" };
+        float[][] rewardPoints = { new[] { 0f, 0f }, new[] { 0.5f, 0f }, new[] { 0f, 0.1f } };
+        for (int i = 0; i < 3; i++)
+        {
+            var gold = Tgl<ToggleSelectGold>(rewardNames[i], reward.transform, i == 0, new[] { "普通奖励", "奖励加成", "开锁加成" }[i]);
+            gold.gold = rewardPoints[i][0];
+            gold.GNL = rewardPoints[i][1];
+            gold.GetComponent<Toggle>().onValueChanged.AddPersistentListener(pog, "UpdatePoint");
+        }
+
+        Obj("Info", canvas).Add<ClickInfo>().info = "点击下一轮开始新的一轮恐怖片。";
+        Txt("Text", canvas.Find("Info"), "说明");
+        var summary = Txt("Summary", canvas, "本轮概况：\n");
+        Btn("Clear", summary.transform, summary.gameObject.Add<MainRecordClear>(), "Clear", null, "清空");
+        Obj("Decoration", canvas).Add<CameraRotation>();
     }
 
     static TeamMain Team(string name, Transform parent, int index, GameObject npcPrefab)

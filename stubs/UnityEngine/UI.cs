@@ -50,11 +50,32 @@ namespace UnityEngine.UI
         public ColorBlock colors { get { return m_Colors; } set { m_Colors = value; } }
     }
 
-    public class Toggle : Selectable
+    /// <summary>A click turns the toggle on and the others of its group off, or flips it when it
+    /// has no group; each change calls onValueChanged, as in Unity.</summary>
+    public class Toggle : Selectable, IPointerClickHandler
     {
         private bool m_IsOn;
+        public ToggleGroup group;
+        public UnityEvent onValueChanged = new UnityEvent();
         public bool isOn { get { return m_IsOn; } set { m_IsOn = value; } }
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (group == null) { Change(!m_IsOn); return; }
+            if (m_IsOn) return;
+            foreach (var other in UnityEngine.Object.FindObjectsInGroup(group))
+                if (other != this && other.m_IsOn) other.Change(false);
+            Change(true);
+        }
+
+        void Change(bool value)
+        {
+            m_IsOn = value;
+            onValueChanged.Invoke();
+        }
     }
+
+    public class ToggleGroup : UIBehaviour { }
 
     public class Button : Selectable
     {
