@@ -81,6 +81,8 @@ public static partial class Scenes
         var combat = managers.Add<CombatProcessor>();
         next.combatProcessor = combat;
         BuildCombat(combat, canvas.transform);
+        combat.tagList = tags;
+        combat.npcGoldTypeList = golds;
 
         var npcPrefab = NpcPrefab();
         var teamsGo = Obj("Teams", canvas.transform);
@@ -207,7 +209,7 @@ public static partial class Scenes
         npc.messageBox = MessageBoxPrefab();
         npc.createNPCPanel = AddNpcPanelPrefab();
         npc.deleteNPCPanel = DeleteNpcPanelPrefab();
-        return Engine.MakePrefab(go);
+        return go;
     }
 
     static GameObject MessageTipPrefab()
@@ -234,7 +236,11 @@ public static partial class Scenes
 
     static void BuildCombat(CombatProcessor combat, Transform canvas)
     {
-        var films = Obj("CombatFilms", canvas, false);
+        var root = Obj("Combat", canvas, false);
+        combat.panels = new GameObject[9];
+        combat.panels[0] = root;
+        Btn("BugClose", root.transform, combat, "BugCloseCombatPanel", null, "强制关闭");
+        var films = combat.panels[1] = Obj("FilmSelect", root.transform);
         combat.horrorFilms = new HorrorFilm[4];
         combat.horrorFilmsObject = Enumerable.Range(0, 4).Select(i =>
         {
@@ -242,6 +248,64 @@ public static partial class Scenes
             Txt("Type", b.transform);
             return b;
         }).ToArray();
+        Btn("Next", films.transform, combat, "StartSetting", null, "下一步");
+        var setting = combat.panels[2] = Obj("Setting", root.transform, false);
+        combat.dangerImages = Options(setting.transform, "Danger", 4, combat, "SetDanger");
+        combat.tensionImages = Options(setting.transform, "Tension", 4, combat, "SetTension");
+        combat.processLengthImages = Options(setting.transform, "Length", 4, combat, "SetProcessLength");
+        Btn("Next", setting.transform, combat, "StartOther", null, "下一步");
+        var other = combat.panels[3] = Obj("Other", root.transform, false);
+        combat.happyNameObject = Options(other.transform, "HappyName", 2, combat, "SetHappyName");
+        combat.happyRecordObject = Options(other.transform, "HappyRecord", 2, combat, "SetHappyRecord");
+        Btn("Next", other.transform, combat, "StartDevide", null, "分队");
+        var divide = combat.panels[4] = Obj("Divide", root.transform, false);
+        combat.devideGroupPanel = Obj("Groups", divide.transform);
+        combat.devideGroupNExtButton = Btn("Next", divide.transform, combat, "StartCombat", null, "开始团战");
+        combat.devideGroupNExtButton.SetActive(false);
+        var fight = combat.panels[5] = Obj("Fight", root.transform, false);
+        combat.taskGroupNextButton = Btn("Next", fight.transform, combat, "StartCombat", null, "下一轮");
+        combat.panels[6] = Obj("Records", root.transform, false);
+        var end = combat.panels[7] = Obj("End", root.transform, false);
+        Btn("Close", end.transform, combat, "CloseCombatPanel", null, "关闭");
+        combat.panels[8] = Obj("Results", root.transform, false);
+
+        combat.teamText = Prefab("TeamText");
+        combat.teamText.Add<Text>();
+        combat.groupText = Prefab("GroupText");
+        combat.groupText.Add<Image>();
+        Txt("Text", combat.groupText.transform);
+        combat.teamResText = Prefab("TeamResult");
+        combat.teamResText.Add<Image>();
+        Txt("Text", combat.teamResText.transform);
+        combat.recordPanel = Prefab("Record");
+        combat.recordPanel.Add<Image>();
+        Txt("Title", combat.recordPanel.transform);
+        Txt("Text", combat.recordPanel.transform);
+
+        combat.disaster_live = new[] { "洪水淹没了城市，" };
+        combat.disaster_influence = new[] { "当地势力翻脸了，" };
+        combat.disaster_favorability = new[] { "当地人开始敌视他们，" };
+        combat.disaster_schedule = new[] { "任务目标被转移" };
+        combat.disaster_tension = new[] { "有人挑起了冲突" };
+        combat.meet_myself = new[] { "转了一圈，" };
+        combat.meet_sameteam = new[] { "，一起行动。" };
+        combat.meet_cooperate = new[] { "双方交换了情报。" };
+        combat.meet_avoid = new[] { "双方互相回避。" };
+        combat.meet_stalemate = new[] { "双方对峙良久，" };
+        combat.meet_confrontation = new[] { "，刀光剑影。" };
+        combat.meet_melee = new[] { "枪声四起。" };
+        combat.find_favorability = new[] { "，帮助了当地人。" };
+        combat.find_influence = new[] { "，结识了当地首领。" };
+        combat.find_normal = new[] { "，找到了线索。" };
+        combat.influence_influence = new[] { "对方提出了苛刻的条件。" };
+        combat.adventure_adventure = new[] { "一座古老的宝库，" };
+    }
+
+    /// <summary>A row of option buttons bound to method(0..count-1); their images show the pick.</summary>
+    static Image[] Options(Transform parent, string name, int count, Object target, string method)
+    {
+        var row = Obj(name, parent);
+        return Enumerable.Range(0, count).Select(i => Btn(name + i, row.transform, target, method, i).GetComponent<Image>()).ToArray();
     }
 
     static void BuildCreate(Transform canvas, DataSqlite data, NextButton next, GameObject npcPrefab, TeamMain grave)

@@ -709,12 +709,14 @@ public class CombatProcessor : MonoBehaviour
                         groups[groupIndex + i].SetMyType(3);
                     }
                 }
-                // Groups that got no NPC from the random split are dropped. i and tGroupCount both
-                // step back so that groupIndex advances only by the groups that remain.
+                // Groups that got no NPC from the random split are dropped, from groups and from
+                // their team's own list. i and tGroupCount both step back so that groupIndex
+                // advances only by the groups that remain.
                 for (int i = 0; i < tGroupCount; i++)
                 {
                     if (groups[groupIndex + i].npcs.Count == 0)
                     {
+                        groups[groupIndex + i].team.groups.Remove(groups[groupIndex + i]);
                         groups.RemoveAt(groupIndex + i);
                         i--;
                         tGroupCount--;
@@ -1067,7 +1069,9 @@ public class CombatProcessor : MonoBehaviour
                                 FightNpc(randm, 0.2f, 1.2f, 0, 0, 1, ref taskRecord);
 
                             }
-                            FightNpc(groupNum, 0.2f, 1.2f, 0, 1, 1, ref taskRecord);
+                            // The first FightNpc may have removed a group before this one, so the
+                            // acting group is looked up again.
+                            FightNpc(groups.IndexOf(nowGroup), 0.2f, 1.2f, 0, 1, 1, ref taskRecord);
                         }
                     }
                     else if (Random.Range(1, 21) + tension > 14)   //遇到敌队 
@@ -1091,11 +1095,9 @@ public class CombatProcessor : MonoBehaviour
                                 }
                             }
                             taskRecord += "【遭遇】遇到了" + groups[randm].team.team.teamName + "的" + groups[randm].groupName + "，原本即将开战，却引来了多队大混战。" + meet_melee[Random.Range(0, meet_melee.Length)] + "除了他们以外，还有";
-                            // The names listed here are read from groups[i] by index rather than
-                            // from groupList, so they may not be the groups that actually fight.
                             for (int i = 2; i < groupList.Count; i++)
                             {
-                                taskRecord += groups[i].team.team.teamName + "的" + groups[i].groupName + "队、";
+                                taskRecord += groupList[i].team.team.teamName + "的" + groupList[i].groupName + "队、";
                             }
                             if(groupList.Count<=2)
                             {
@@ -1130,8 +1132,11 @@ public class CombatProcessor : MonoBehaviour
                            
                             tension -= 1;
                             taskRecord += "【遭遇】遇到了" + groups[randm].team.team.teamName + "的" + groups[randm].groupName + "，两队共同合作，没有任何交战，完成任务。"+ meet_cooperate[Random.Range(0, meet_cooperate.Length)];
+                            Group meetGroup = groups[randm];
                             FightNpc(groupNum, 0.5f, 1.2f, 0, 0, 1, ref taskRecord);
-                            FightNpc(randm, 0.5f, 1.2f, 0, 0, 1, ref taskRecord);
+                            // The acting group may have been wiped out and removed, so the met
+                            // group is looked up again.
+                            FightNpc(groups.IndexOf(meetGroup), 0.5f, 1.2f, 0, 0, 1, ref taskRecord);
                         }
                         else
                         {
@@ -1231,7 +1236,8 @@ public class CombatProcessor : MonoBehaviour
     public void FightNpc(int groupNum, float difficultPoint, float goldPoint, int favorabilityAdd, int influenceAdd, int scheduleAdd, ref string taskRecord)
     {
         Group g = groups[groupNum];
-        float difficult = nowHorrorFilm.difficulty;
+        // The event's difficulty is the film's base times the event's factor times danger.
+        float difficult = nowHorrorFilm.difficulty * difficultPoint * danger;
         for (int i = g.npcs.Count - 1; i >= 0; i--)
         {
             float pointA = g.npcs[i].GetNPCPower();
@@ -1250,7 +1256,7 @@ public class CombatProcessor : MonoBehaviour
                 pointA *= 2f;
             }
 
-            // Survival chance = power / film difficulty × 0.6 × live point, kept between 0.05 and
+            // Survival chance = power / event difficulty × 0.6 × live point, kept between 0.05 and
             // the NPC's maxWinPoint. Example: 50/10 × 0.6 × 0.5 = 1.5, then capped.
             pointA = pointA / difficult * 0.6f * g.npcs[i].GetNPCLivePoint();
             pointA = pointA > g.npcs[i].maxWinPoint ? g.npcs[i].maxWinPoint : pointA;
@@ -1380,13 +1386,13 @@ public class CombatProcessor : MonoBehaviour
                 pointA = pointA / SBPower * 0.6f * _group[j].npcs[i].GetNPCLivePoint();
                 pointA = pointA > _group[j].npcs[i].maxWinPoint ? _group[j].npcs[i].maxWinPoint : pointA;
                 pointA = pointA < 0.05f ? 0.05f : pointA;
-                if (!_group[j].npcs[i].SettleDeath(pointA, nowHorrorFilm, GetOtherUnFriendlyGroup(_group[j].team, _group)))
+                Group killer = GetOtherUnFriendlyGroup(_group[j].team, _group);
+                if (!_group[j].npcs[i].SettleDeath(pointA, nowHorrorFilm, killer))
                 {
 
                     taskRecord = taskRecord + "\n" + _group[j].team.team.teamName + "-" + _group[j].groupName + "-" + _group[j].npcs[i].GetNPCName() + "在本次事件中死去了\n";
-                    // The kill is credited to the dying NPC's own team, not to the opponent picked
-                    // for SettleDeath.
-                    _group[j].team.killNum++;
+                    // The kill is credited to the opponent picked for SettleDeath.
+                    killer.team.killNum++;
                     NPCDie(_group[j], i);
                 }
             }
@@ -1440,16 +1446,18 @@ public class CombatProcessor : MonoBehaviour
 
         }
 
-        // The total counts only groups of other teams, but the walk below steps through every
-        // entry in _group, own team included, so the pick can land on a friendly group.
         int rand = Random.Range(0, allPower);
         int k = 0;
-        // Weighted pick by allPower: walks _group from index 0 while the remaining draw exceeds
-        // the current entry. Example: powers {10, 30}, draw 25 skips entry 0 (25 > 10, leaves 15)
-        // and stops at entry 1 (15 <= 30).
-        for (; rand > _group[k].allPower; rand -= _group[k].allPower, k++)
+        // Weighted pick by allPower over the other teams' groups: walks _group from index 0,
+        // passing over the own team's groups, while the remaining draw exceeds the current entry.
+        // Example: powers {10, 30}, draw 25 skips entry 0 (25 > 10, leaves 15) and stops at entry
+        // 1 (15 <= 30).
+        for (; _group[k].team == team || rand > _group[k].allPower; k++)
         {
-
+            if (_group[k].team != team)
+            {
+                rand -= _group[k].allPower;
+            }
         }
         return _group[k];
     }

@@ -66,6 +66,7 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return (Transform)components[0]; } }
+        internal bool inPrefab { get { return isPrefab || transform.parent != null && transform.parent.gameObject.inPrefab; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
         {
