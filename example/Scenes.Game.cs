@@ -230,7 +230,6 @@ public static partial class Scenes
         return go;
     }
 
-    static GameObject NpcViewPrefab() { return Prefab("NPCView"); }
     static GameObject AddNpcPanelPrefab() { return Prefab("AddNPCPanel"); }
     static GameObject DeleteNpcPanelPrefab() { return Prefab("DeleteNPCPanel"); }
 

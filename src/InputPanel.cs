@@ -23,7 +23,8 @@ public class InputPanel : MonoBehaviour
         {
             npc.hideEXLievPoint = 0.15f;
         }
-        npcView.getNPC(npc);
+        // The view refreshes in its own coroutine, since this panel is destroyed at once.
+        npcView.StartCoroutine(npcView.getNPC(npc));
         npc.UpdateMyPanel();
         // The panel is single-use and is removed once the text is applied.
         Destroy(gameObject);

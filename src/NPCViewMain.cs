@@ -305,29 +305,29 @@ public class NPCViewMain : MonoBehaviour
 
         nameAndSex.text = nameAndSex.text + "\n" + npc.NPCIntroduce;
         introduce.text = "";
-        // All four index lines share switch 21; when it is off the introduce text starts with the
-        // blank lines below.
+        // Each index line has its own switch: 21 power, 23 reward, 22 unlock, 24 potential; when
+        // they are off the introduce text starts with the blank lines below.
         if (npc.myTeam.teamLadderAdd.LPswitch[21])
         {
             introduce.text = introduce.text + "综合战斗力指数：" +
                              (1+(npc.npcGoldType==NextButton.Instance.npcGoldTypeList.allsp_GoldType[1] ? 0 : npc.myTeam.teamPowerPoint)
                                  + npc.npcPowerPoint + npc.professionPowerPoint).ToString("f2");
         }
-        if (npc.myTeam.teamLadderAdd.LPswitch[21])
+        if (npc.myTeam.teamLadderAdd.LPswitch[23])
         {
             introduce.text = introduce.text + "\n" + "综合奖励指数：" +
                              (1+npc.npcGoldPoint+
                               (npc.npcGoldType==NextButton.Instance.npcGoldTypeList.allsp_GoldType[1] ? 0 : npc.myTeam.teamGoldPoint)
                               + npc.professionGoldPoint).ToString("f2");
         }
-        if (npc.myTeam.teamLadderAdd.LPswitch[21])
+        if (npc.myTeam.teamLadderAdd.LPswitch[22])
         {
             introduce.text = introduce.text + "\n" + "开锁力指数：" + 
                               (1+npc.npcGNLPoint+(npc.npcGoldType==NextButton.Instance.npcGoldTypeList.allsp_GoldType[1] ? 0 : npc.myTeam.teamGNLPoint)
                               + npc.professionGNLPoint).ToString("f2");
         }
 
-        if (npc.myTeam.teamLadderAdd.LPswitch[21])
+        if (npc.myTeam.teamLadderAdd.LPswitch[24])
         {
             introduce.text = introduce.text+"\n潜力：" + npc.npcPotential.ToString("f2");
         }

@@ -182,7 +182,7 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
-    /// <summary>A binding set in the scene: a public method of an object, with an int argument or none.
+    /// <summary>A binding set in the scene: a public method of an object, with an int or object argument or none.
     /// It is cloned with the object, pointing at the clone, as Unity's persistent listeners are.</summary>
     [Serializable]
     public class PersistentCall
@@ -191,6 +191,7 @@ namespace UnityEngine.Events
         public string methodName;
         public bool hasArgument;
         public int intArgument;
+        public Object objectArgument;
     }
 
     [Serializable]
@@ -206,13 +207,20 @@ namespace UnityEngine.Events
             persistentCalls.Add(new PersistentCall { target = target, methodName = methodName, hasArgument = argument.HasValue, intArgument = argument ?? 0 });
         }
 
+        /// <summary>For the host: binds the event to target.methodName(argument), the argument an object of the scene.</summary>
+        public void AddPersistentListener(Object target, string methodName, Object argument)
+        {
+            persistentCalls.Add(new PersistentCall { target = target, methodName = methodName, hasArgument = true, objectArgument = argument });
+        }
+
         public void Invoke()
         {
             foreach (var call in persistentCalls.ToList())
                 if (call.target)
                 {
-                    var m = call.target.GetType().GetMethod(call.methodName, call.hasArgument ? new[] { typeof(int) } : Type.EmptyTypes);
-                    try { m.Invoke(call.target, call.hasArgument ? new object[] { call.intArgument } : null); }
+                    object argument = call.objectArgument != null ? call.objectArgument : (object)call.intArgument;
+                    var m = call.target.GetType().GetMethod(call.methodName, call.hasArgument ? new[] { argument.GetType() } : Type.EmptyTypes);
+                    try { m.Invoke(call.target, call.hasArgument ? new[] { argument } : null); }
                     catch (System.Reflection.TargetInvocationException e) { throw e.InnerException; }
                 }
             foreach (var l in listeners.ToList()) l();

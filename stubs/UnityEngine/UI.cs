@@ -94,7 +94,17 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         private string m_Text = "";
-        public string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+        /// <summary>The Text that shows what is typed.</summary>
+        public Text textComponent;
+        public string text
+        {
+            get { return m_Text; }
+            set
+            {
+                m_Text = value ?? "";
+                if (textComponent != null) textComponent.text = m_Text;
+            }
+        }
     }
 
     public class Scrollbar : Selectable
