@@ -96,7 +96,7 @@ public static partial class Scenes
         next.teams = teams.ToArray();
         data.teams = teams.Concat(new[] { grave }).ToArray();
 
-        BuildCreate(canvas.transform, data, next, npcPrefab, grave);
+        BuildCreate(canvas.transform, data, next, npcPrefab, Team("自建角色", canvas.transform, 7, npcPrefab));
         BuildSettings(canvas.transform, next, pog);
         Obj("Back", canvas.transform).Add<BackMenu>();
         Txt("Text", canvas.transform.Find("Back"), "返回菜单");
@@ -230,8 +230,6 @@ public static partial class Scenes
         return go;
     }
 
-    static GameObject AddNpcPanelPrefab() { return Prefab("AddNPCPanel"); }
-    static GameObject DeleteNpcPanelPrefab() { return Prefab("DeleteNPCPanel"); }
 
     static void BuildCombat(CombatProcessor combat, Transform canvas)
     {
@@ -307,12 +305,4 @@ public static partial class Scenes
         return Enumerable.Range(0, count).Select(i => Btn(name + i, row.transform, target, method, i).GetComponent<Image>()).ToArray();
     }
 
-    static void BuildCreate(Transform canvas, DataSqlite data, NextButton next, GameObject npcPrefab, TeamMain grave)
-    {
-        var panel = Obj("CreatePanel", canvas, false);
-        var list = Obj("NPCList", panel.transform);
-        data.createPanelnpcList = list;
-        data.createNPC = npcPrefab;
-        data.createTeam = grave;
-    }
 }

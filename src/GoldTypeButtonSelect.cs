@@ -22,9 +22,7 @@ public class GoldTypeButtonSelect : MonoBehaviour , IPointerClickHandler
         _str += goldType.GetName(0) + "-" + goldType.GetName(6) + "-" + goldType.GetName(9) + "\n    " + goldType.typeIntroduce + "\n\n";
         for (int i = 0;i<6;i++)
         {
-            // Both the influence and growth columns print pointsInfluence, so growth shows the
-            // influence value.
-            _str += (PointName)i + "+" + goldType.points[i] + " 影响值" + (goldType.pointsInfluence[i] >= 0 ? "+" : "") + goldType.pointsInfluence[i].ToString("f2") +" 成长值" + (goldType.pointsInfluence[i] >= 0 ? "+" : "") + goldType.pointsInfluence[i].ToString("f2") + "\n";
+            _str += (PointName)i + "+" + goldType.points[i] + " 影响值" + (goldType.pointsInfluence[i] >= 0 ? "+" : "") + goldType.pointsInfluence[i].ToString("f2") +" 成长值" + (goldType.pointsGrowing[i] >= 0 ? "+" : "") + goldType.pointsGrowing[i].ToString("f2") + "\n";
         }
         _str +="\n战斗能力参数："+goldType.attackPoint+ "\n辅助能力参数：" + goldType.assistPoint+" \n\n开锁加成：" + goldType.typeGNLPoint + " 团队："+ goldType.typeTeamGNLPoint+ "\n奖励获取："+ goldType.typeGoldPoint+ " 团队："+ goldType.typeTeamGoldPoint+"\n战力加成："+ goldType.typePowPoint+ "团队："+goldType.typeTeamPowPoint+ "\n生存加成："+goldType.typeLivePoint+ " 团队："+goldType.typeTeamLivePoint+ "\n绝对生存加成："+ goldType.typeEXLivePoint;
         UIManager.Instance.Message(_str);

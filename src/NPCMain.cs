@@ -385,11 +385,11 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
             pointsGrowing[i] = _pointAdd[i];
         }
         npcPotential = _potential;
-        // The four personal modifiers are taken from the first four entries of _point.
-        npcGNLPoint = _point[3];
-        npcLivePoint = _point[1];
-        npcGoldPoint = _point[2];
-        npcPowerPoint = _point[0];
+        // The four personal modifiers come from the form's _points: power, live, gold, GNL.
+        npcGNLPoint = _points[3];
+        npcLivePoint = _points[1];
+        npcGoldPoint = _points[2];
+        npcPowerPoint = _points[0];
         npcGoldType = _goldType;
         professionPowerPoint = _goldType.typePowPoint;
         professionGNLPoint = _goldType.typeGNLPoint;

@@ -32,8 +32,8 @@ public class TagSelectButton : MonoBehaviour
             // UpPoint is a fraction, so 0.25 displays as 25%.
             str += "\n升级时文本：" + m_tag.tagUPIntroduce + "\n升级率：" + m_tag.UpPoint*100 + "%\n\n";
         }
-        // Point holds four fractions in the order power, unlock, reward, survival.
-        str += "战力加成：" + m_tag.Point[0] * 100 + "%\n开锁加成：" + m_tag.Point[1] * 100 + "%\n奖励加成：" + m_tag.Point[2] * 100 + "%\n生存加成：" + m_tag.Point[3] * 100 + "%\n潜力奖励：" + m_tag.PotentialAdd;
+        // Point holds four fractions in the order power, unlock, survival, reward.
+        str += "战力加成：" + m_tag.Point[0] * 100 + "%\n开锁加成：" + m_tag.Point[1] * 100 + "%\n生存加成：" + m_tag.Point[2] * 100 + "%\n奖励加成：" + m_tag.Point[3] * 100 + "%\n潜力奖励：" + m_tag.PotentialAdd;
         UIManager.Instance.Message(str);
     }
 }

@@ -55,7 +55,7 @@ public class ViewTests : GameTest
     {
         var npc = OpenView();
         NextButton.Instance.allResolutionPoint = 100;
-        Run("click Canvas/NPCView/Equipments/Slot1/Give", "frames 70", "click Canvas/NPCView/EquipmentSelect/Grades/D/Item1", "click Canvas/NPCView/EquipmentGive/Give", "frames 3");
+        Run("click Canvas/NPCView/Equipments/Slot1/Give", "frames 70", "click Canvas/NPCView/EquipmentSelect/Grades/D/Item1", "click Canvas/NPCView/EquipmentGive/Give", "frames 5");
         Assert.Equal(60, NextButton.Instance.allResolutionPoint);
         Assert.Equal(1, npc.equipment[1].equipmentType);
         Assert.StartsWith(npc.equipment[1].m_name, TextOf("Canvas/NPCView/Equipments/Slot1/Name"));

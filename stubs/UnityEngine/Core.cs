@@ -182,7 +182,7 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
-    /// <summary>A binding set in the scene: a public method of an object, with an int or object argument or none.
+    /// <summary>A binding set in the scene: a public method of an object, with an int, bool or object argument or none.
     /// It is cloned with the object, pointing at the clone, as Unity's persistent listeners are.</summary>
     [Serializable]
     public class PersistentCall
@@ -192,6 +192,7 @@ namespace UnityEngine.Events
         public bool hasArgument;
         public int intArgument;
         public Object objectArgument;
+        public bool isBoolArgument, boolArgument;
     }
 
     [Serializable]
@@ -207,6 +208,12 @@ namespace UnityEngine.Events
             persistentCalls.Add(new PersistentCall { target = target, methodName = methodName, hasArgument = argument.HasValue, intArgument = argument ?? 0 });
         }
 
+        /// <summary>For the host: binds the event to target.methodName(argument), as GameObject.SetActive(true).</summary>
+        public void AddPersistentListener(Object target, string methodName, bool argument)
+        {
+            persistentCalls.Add(new PersistentCall { target = target, methodName = methodName, hasArgument = true, isBoolArgument = true, boolArgument = argument });
+        }
+
         /// <summary>For the host: binds the event to target.methodName(argument), the argument an object of the scene.</summary>
         public void AddPersistentListener(Object target, string methodName, Object argument)
         {
@@ -218,7 +225,7 @@ namespace UnityEngine.Events
             foreach (var call in persistentCalls.ToList())
                 if (call.target)
                 {
-                    object argument = call.objectArgument != null ? call.objectArgument : (object)call.intArgument;
+                    object argument = call.objectArgument != null ? call.objectArgument : call.isBoolArgument ? call.boolArgument : (object)call.intArgument;
                     var m = call.target.GetType().GetMethod(call.methodName, call.hasArgument ? new[] { argument.GetType() } : Type.EmptyTypes);
                     try { m.Invoke(call.target, call.hasArgument ? new[] { argument } : null); }
                     catch (System.Reflection.TargetInvocationException e) { throw e.InnerException; }

@@ -139,6 +139,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal MonoBehaviour host;
         internal float wait;
+        internal int readyFrame;
         internal bool done;
     }
 

@@ -110,7 +110,17 @@ namespace UnityEngine.UI
     public class Scrollbar : Selectable
     {
         private float m_Value;
-        public float value { get { return m_Value; } set { m_Value = value; } }
+        public UnityEvent onValueChanged = new UnityEvent();
+        public float value
+        {
+            get { return m_Value; }
+            set
+            {
+                if (m_Value == value) return;
+                m_Value = value;
+                onValueChanged.Invoke();
+            }
+        }
     }
 
     public class ContentSizeFitter : UIBehaviour { }
