@@ -71,6 +71,7 @@ public static class GameAssets
         for (int i = 0; i < 25; i++) ladderTotal.LPswitch.Add(false);
 
         dataSave = Asset<DataSave>("DataSave");
+        dataSave.n = 1;
         dataSave.TagList = basicTags.Concat(specialTags).Concat(raceTags).Concat(superpowerTags).ToArray();
         dataSave.GoldTypeList = spGoldTypes.Concat(allGoldTypes).Concat(teamGoldTypes).ToArray();
         dataSave.MindList = mindLights;

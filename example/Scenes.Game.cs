@@ -98,6 +98,7 @@ public static partial class Scenes
 
         BuildCreate(canvas.transform, data, next, npcPrefab, Team("自建角色", canvas.transform, 7, npcPrefab));
         BuildSettings(canvas.transform, next, pog);
+        BuildSaves(canvas.transform, data);
         Obj("Back", canvas.transform).Add<BackMenu>();
         Txt("Text", canvas.transform.Find("Back"), "返回菜单");
     }
@@ -151,6 +152,22 @@ public static partial class Scenes
         var summary = Txt("Summary", canvas, "本轮概况：\n");
         Btn("Clear", summary.transform, summary.gameObject.Add<MainRecordClear>(), "Clear", null, "清空");
         Obj("Decoration", canvas).Add<CameraRotation>();
+    }
+
+    static void BuildSaves(Transform canvas, DataSqlite data)
+    {
+        Btn("Save", canvas, data, "Save", null, "存档");
+        Btn("ResetResolution", canvas, data, "ReSetResolution", null, "重置决议");
+        var load = Obj("LoadPanel", canvas, false).Add<LoadPanel>();
+        load.dataSave = data;
+        Btn("OpenLoad", canvas, load, "UpdatePanel", null, "读档");
+        load.Buttons = Enumerable.Range(1, 3).Select(n => Btn("Slot" + n, load.transform, load, "SelectSave", n, "存档" + n)).ToArray();
+        Btn("Close", load.transform, load.gameObject, "SetActive", false, "关闭");
+        load.SaveSelect = Obj("Question", load.transform, false);
+        Txt("Text", Obj("Panel", load.SaveSelect.transform).transform);
+        Btn("Load", load.SaveSelect.transform, load, "SelectEnter", null, "读取");
+        Btn("New", load.SaveSelect.transform, load, "SelectNewSave", null, "新存档");
+        Btn("Cancel", load.SaveSelect.transform, load.SaveSelect, "SetActive", false, "取消");
     }
 
     static TeamMain Team(string name, Transform parent, int index, GameObject npcPrefab)

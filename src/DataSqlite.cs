@@ -362,6 +362,8 @@ public class DataSqlite : MonoBehaviour
             // Resolutions are stored by MessageList under the same slot number, which means n must
             // parse as an int.
             MessageList.Save(int.Parse(n));
+            // The load panel shows each slot's round count from this key.
+            PlayerPrefs.SetInt("saveRound" + n, NextButton.Instance.roundNumber);
             yield return null;
             saveGameObject.text = ("正在存储轮回者信息");
             //保存新的数据
@@ -437,11 +439,12 @@ public class DataSqlite : MonoBehaviour
             // order and size between save and load.
             teams[int.Parse(sqlReader[0].ToString())].teamType = (TeamMain.TeamType)int.Parse(sqlReader[1].ToString());
             int TeamNPCNum = int.Parse(sqlReader[2].ToString());
-            teams[int.Parse(sqlReader[0].ToString())].sumNPC = int.Parse(sqlReader[3].ToString());
             // Empty characters are created before any TeamNPC table is read. Rows and relationship
             // columns index into teams[i].NPC, so a partner with a higher index already exists
             // when it is linked.
             teams[int.Parse(sqlReader[0].ToString())].addEmptyNPC(TeamNPCNum);
+            // addEmptyNPC counts each member into sumNPC, so the saved count is set after it.
+            teams[int.Parse(sqlReader[0].ToString())].sumNPC = int.Parse(sqlReader[3].ToString());
             yield return null;
         }
         saveGameObject.text = ("正在获取角色信息");
@@ -525,8 +528,6 @@ public class DataSqlite : MonoBehaviour
                 thisnpc.UpdateMyPanel();
                 yield return null;
             }
-            //下一题设置
-            teams[i].UpdateNextFilm();
         }
         saveGameObject.text = ("正在获取角色tag");
         // Tags are read only after every team is filled. Each row addresses a character by team
@@ -538,6 +539,12 @@ public class DataSqlite : MonoBehaviour
             // would add duplicates.
             teams[int.Parse(sqlReader[1].ToString())].NPC[int.Parse(sqlReader[2].ToString())].npcTag.Add(Tags[int.Parse(sqlReader[0].ToString())]);
             yield return null;
+        }
+        //下一题设置
+        // UpdateNextFilm sorts NPC by power, so it runs only after every tag has found its member.
+        for (int i = 0; i < 8; i++)
+        {
+            teams[i].UpdateNextFilm();
         }
         sqlhelp.CloseConnection();
         maskPanel.SetActive(false);

@@ -18,6 +18,8 @@ public class LoadPanel : MonoBehaviour
         DirectoryInfo root = new DirectoryInfo("Assets/");
         //获取文件夹内所有文件
         FileInfo[] files = root.GetFiles("*.db", SearchOption.AllDirectories);
+        // Listed by name, so that file i is slot i+1 on every platform.
+        System.Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
         for (int i = 0; i < files.Length; i++)
         {
             // Trim to the part from Assets on, so digits earlier in the full path don't count.
@@ -45,12 +47,10 @@ public class LoadPanel : MonoBehaviour
         dataSave.dateOption.isLoad = 1;
         SceneManager.LoadScene(1);
     }
-    /// <summary>
-    /// Sets only the slot; isLoad stays as it was.
-    /// </summary>
     public void SelectNewSave()
     {
         dataSave.dateOption.n = selectSave;
+        dataSave.dateOption.isLoad = 2;
         SceneManager.LoadScene(1);
     }
 }

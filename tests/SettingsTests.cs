@@ -41,9 +41,9 @@ public class SettingsTests : GameTest
         Run("click Canvas/AutoSave/Save10");
         Assert.Equal(10, NextButton.Instance.autoRoundSave);
         for (int i = 0; i < 9; i++) Run("click Canvas/Next", "frames 20");
-        Assert.False(File.Exists("Assets/0.db"));
+        Assert.False(File.Exists("Assets/1.db"));
         Run("click Canvas/Next", "frames 20");
-        Assert.True(File.Exists("Assets/0.db"));
+        Assert.True(File.Exists("Assets/1.db"));
     }
 
     [Fact]
