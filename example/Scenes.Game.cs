@@ -99,6 +99,7 @@ public static partial class Scenes
         BuildCreate(canvas.transform, data, next, npcPrefab, Team("自建角色", canvas.transform, 7, npcPrefab));
         BuildSettings(canvas.transform, next, pog);
         BuildSaves(canvas.transform, data);
+        BuildResolutions(canvas.transform);
         Obj("Back", canvas.transform).Add<BackMenu>();
         Txt("Text", canvas.transform.Find("Back"), "返回菜单");
     }
@@ -152,6 +153,58 @@ public static partial class Scenes
         var summary = Txt("Summary", canvas, "本轮概况：\n");
         Btn("Clear", summary.transform, summary.gameObject.Add<MainRecordClear>(), "Clear", null, "清空");
         Obj("Decoration", canvas).Add<CameraRotation>();
+    }
+
+    /// <summary>Each team's tree of resolutions: the nine base nodes start chains over the 72 resolutions.</summary>
+    static void BuildResolutions(Transform canvas)
+    {
+        var folder = Obj("Resolutions", canvas);
+        folder.Add<GameObjectsFolder>();
+        var panel = ResolutionPanelPrefab();
+        int[][] trees = { new[] { 0 }, new[] { 18 }, new[] { 24, 25 }, new[] { 43 }, new[] { 50 }, new[] { 55, 56 }, new[] { 71 } };
+        int[] bases = { 0, 18, 24, 25, 43, 50, 55, 56, 71, 72 };
+        for (int t = 0; t < trees.Length; t++)
+        {
+            var main = Obj(GameAssets.TeamNames[t], folder.transform).Add<ResolutionMainPanel>();
+            main.teamResolution = GameAssets.teamResolutions[t];
+            Txt("Title", main.transform, GameAssets.TeamNames[t] + "的决议");
+            var content = Obj("Content", Obj("Scroll", main.transform).transform);
+            Obj("Left", main.transform);
+            Obj("Right", main.transform);
+            Txt("Points", main.transform).gameObject.Add<Animator>();
+            foreach (int root in trees[t])
+            {
+                int end = bases.First(b => b > root);
+                ResolutionButton previous = null;
+                for (int i = root; i < end; i++)
+                {
+                    var node = Obj("决议" + i, content.transform);
+                    node.Add<Image>().sprite = GameAssets.Asset<Sprite>("决议图标" + i);
+                    var button = node.Add<ResolutionButton>();
+                    button.thisResolution = GameAssets.resolutions[i];
+                    button.ResolutionPanel = panel;
+                    if (previous != null) previous.nextResolutionButtons = new[] { button };
+                    previous = button;
+                }
+            }
+        }
+    }
+
+    static GameObject ResolutionPanelPrefab()
+    {
+        var go = Prefab("ResolutionPanel");
+        go.Add<ResolutionPanel>();
+        Img("Icon", go.transform);
+        Txt("Name", go.transform);
+        Txt("Cost", go.transform);
+        Txt("Text", Obj("Introduce", go.transform).transform);
+        var enter = Obj("Enter", go.transform);
+        enter.Add<Image>();
+        enter.Add<ResolutionEnter>().dateOption = GameAssets.dataSave;
+        Txt("Text", enter.transform, "完成觉悟");
+        Img("Done", enter.transform, false);
+        Obj("Exit", go.transform).Add<ResolutionExit>();
+        return go;
     }
 
     static void BuildSaves(Transform canvas, DataSqlite data)

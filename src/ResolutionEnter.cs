@@ -32,6 +32,7 @@ public class ResolutionEnter : MonoBehaviour, IPointerClickHandler
             gameManager.GetComponent<NextButton>().allResolutionPoint -= resY.needPoint;
             resY.isOn = true;
             nowImage = transform.GetChild(1).gameObject;            //解锁下位图片，数值更改
+            aniOn = true;
             resolutionImage.UpdatePanel();//更改此位图片
             transform.parent.parent.GetComponent<ResolutionMainPanel>().UpdatePanel();//传值父类
             transform.parent.parent.GetComponent<ResolutionMainPanel>().LevelUpResolution(resolutionImage.thisResolution);//更改队伍新分配数值
@@ -56,7 +57,7 @@ public class ResolutionEnter : MonoBehaviour, IPointerClickHandler
     private float size = 50;
     public void Update()
     {
-        // aniOn is never set in the code shown, so this fade only runs if it is set elsewhere.
+        // The fade starts once an upgrade is bought.
         if (aniOn)
         {
 
