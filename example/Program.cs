@@ -61,14 +61,17 @@ public static class Host
         return output;
     }
 
-    /// <summary>The active object at PATH: object names from a scene root, joined by /.</summary>
+    /// <summary>The active object at PATH: object names from a scene root, joined by /; a name
+    /// ending in #N is the N-th active object of that name there (from 1).</summary>
     public static GameObject Find(string path)
     {
         var names = path.Split('/');
         var at = Engine.Roots().FirstOrDefault(g => g.name == names[0] && g.activeInHierarchy);
         for (int i = 1; at != null && i < names.Length; i++)
         {
-            var next = at.transform.Cast<Transform>().FirstOrDefault(t => t.name == names[i] && t.gameObject.activeSelf);
+            var parts = names[i].Split('#');
+            int nth = parts.Length > 1 ? int.Parse(parts[1]) : 1;
+            var next = at.transform.Cast<Transform>().Where(t => t.name == parts[0] && t.gameObject.activeSelf).Skip(nth - 1).FirstOrDefault();
             at = next == null ? null : next.gameObject;
         }
         return at;

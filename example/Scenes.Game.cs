@@ -100,6 +100,7 @@ public static partial class Scenes
         BuildSettings(canvas.transform, next, pog);
         BuildSaves(canvas.transform, data);
         BuildResolutions(canvas.transform);
+        BuildLadder(canvas.transform, next, pog);
         Obj("Back", canvas.transform).Add<BackMenu>();
         Txt("Text", canvas.transform.Find("Back"), "返回菜单");
     }

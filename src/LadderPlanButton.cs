@@ -65,10 +65,9 @@ public class LadderPlanButton : MonoBehaviour, IPointerClickHandler
             {
                 POGMain.Instance.LadderPlan_is_GNLone = true;
             }
-            // An is_superNPC pick sets the same LadderPlan_is_fixtrue flag that is_fixtrue sets.
             if (is_superNPC)
             {
-                POGMain.Instance.LadderPlan_is_fixtrue = true;
+                POGMain.Instance.LadderPlan_is_superNPC = true;
             }
             isBeSwitch = true;
             // swOther must carry both a LadderPlanButton and an Image, or these calls throw after

@@ -188,9 +188,9 @@ public class RoundFightPanel : MonoBehaviour
                 }
                 else if (!monsters.optionsList[i].needTag)
                 {
-                    // These buttons keep the default n of the prefab, so each reports that value
-                    // rather than its own index i.
-                    Instantiate(FightSelectButton, SelectPanel.transform).transform.GetChild(0).GetComponent<Text>().text = monsters.optionsList[i].introduce;
+                    GameObject a = Instantiate(FightSelectButton, SelectPanel.transform);
+                    a.transform.GetChild(0).GetComponent<Text>().text = monsters.optionsList[i].introduce;
+                    a.GetComponent<LadderFightSelectButton>().n = i;
                 }
             }
         }

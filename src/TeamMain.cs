@@ -184,7 +184,7 @@ public class TeamMain : MonoBehaviour
             teamType = TeamType.养殖团队;
         }
 
-        teamPowerPoint = myTeamResolution.resolutionTeamPowPoint + teamLadderAdd.LPowerPoint;
+        teamPowerPoint = POGMain.Instance.POG_powerPoint + myTeamResolution.resolutionTeamPowPoint + teamLadderAdd.LPowerPoint;
         teamLivePoint = POGMain.Instance.POG_livePoint + myTeamResolution.resolutionTeamLivePoint + teamLadderAdd.LLivePoint;
         teamGoldPoint = POGMain.Instance.POG_goldPoint + myTeamResolution.resolutionTeamGoldPoint + teamLadderAdd.LGoldPoint;
         teamGNLPoint = POGMain.Instance.POG_GNLPoint + myTeamResolution.resolutionTeamGNLPoint + teamLadderAdd.LGNLPoint;

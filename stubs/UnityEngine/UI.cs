@@ -77,8 +77,11 @@ namespace UnityEngine.UI
 
     public class ToggleGroup : UIBehaviour { }
 
-    public class Button : Selectable
+    /// <summary>A click calls onClick, as in Unity.</summary>
+    public class Button : Selectable, IPointerClickHandler
     {
+        public void OnPointerClick(PointerEventData eventData) { m_OnClick.Invoke(); }
+
         [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
         private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
