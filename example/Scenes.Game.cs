@@ -101,6 +101,7 @@ public static partial class Scenes
         BuildSaves(canvas.transform, data);
         BuildResolutions(canvas.transform);
         BuildLadder(canvas.transform, next, pog);
+        BuildWallBreaken(canvas.transform, nextGo);
         Obj("Back", canvas.transform).Add<BackMenu>();
         Txt("Text", canvas.transform.Find("Back"), "返回菜单");
     }
@@ -206,6 +207,23 @@ public static partial class Scenes
         Img("Done", enter.transform, false);
         Obj("Exit", go.transform).Add<ResolutionExit>();
         return go;
+    }
+
+    /// <summary>The 破壁 side story: its button, the dialogue with its portrait, text and options.</summary>
+    static void BuildWallBreaken(Transform canvas, GameObject next)
+    {
+        var wall = Obj("WallBreaken", canvas).Add<WallBreakenBasic>();
+        next.Add<Button>().onClick.AddPersistentListener(wall, "UpdateWallBreaken");
+        Btn("WallBreakenOn", canvas, wall, "WallBreakenButtonOn", null, "开启破壁");
+        wall.wallBreakenButton = Btn("破壁", canvas, wall, "WallBreakenStart", null, "破壁");
+        wall.wallBreakenButton.SetActive(false);
+        wall.pictures = Enumerable.Range(0, 5).Select(i => GameAssets.Asset<Sprite>("立绘" + i)).ToArray();
+        wall.dialog = Obj("Dialog", canvas, false);
+        Img("Portrait", wall.dialog.transform);
+        wall.dialogPanel = Btn("Panel", wall.dialog.transform, wall, "DialogClick", null, "");
+        wall.dialogText = wall.dialogPanel.transform.GetChild(0).GetComponent<Text>();
+        wall.buttonList = Obj("Options", wall.dialog.transform, false);
+        for (int i = 0; i < 4; i++) Btn("Option" + i, wall.buttonList.transform, wall, "SelectButton", i).SetActive(false);
     }
 
     static void BuildSaves(Transform canvas, DataSqlite data)
