@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using PointName = GoldType.POINT;
 public class GoldTypeButtonSelect : MonoBehaviour , IPointerClickHandler
 {
     [Tooltip("该选项对应的标号")]

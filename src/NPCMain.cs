@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System.Linq;
+using PointName = GoldType.POINT;
 
 public class NPCMain : MonoBehaviour, IPointerClickHandler
 {

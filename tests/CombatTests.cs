@@ -111,4 +111,18 @@ public class CombatTests : GameTest
         }
         Assert.True(met, "the acting group met a teammate that the meeting wiped out");
     }
+
+    [Fact]
+    public void AFarmTeamsRebelDuelsItsFarmer()
+    {
+        StartGame(rounds: 2);
+        var farm = Team("森洲队");
+        farm.teamType = TeamMain.TeamType.养殖团队;
+        var rebel = farm.NPC[1];
+        rebel.npcTag.Add(GameAssets.specialTags[0]);
+        for (int i = 0; i < 6; i++) rebel.points[i] = farm.NPC[0].points[i];
+        Run("click Canvas/Next", "frames 10");
+        Assert.Contains(rebel.GetNPCName() + "决定在这里反抗养殖者", farm.teamRecord);
+        Assert.Contains(farm.NPC[0].NPCName, CombatProcessor.Instance.record);
+    }
 }
