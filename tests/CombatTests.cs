@@ -125,4 +125,27 @@ public class CombatTests : GameTest
         Assert.Contains(rebel.GetNPCName() + "决定在这里反抗养殖者", farm.teamRecord);
         Assert.Contains(farm.NPC[0].NPCName, CombatProcessor.Instance.record);
     }
+
+    [Fact]
+    public void AMeleeNamesTheGroupsThatFight()
+    {
+        var combat = OpenBattle("中州队", "印洲队", "南炎洲队", "北冰洲队", "森洲队", "东海队");
+        int checkedNames = 0;
+        for (int i = 0; i < 60 && combat.groups.Count >= 4; i++)
+        {
+            combat.tension = 30;
+            combat.nowGroup = combat.groups[0];
+            var groups = combat.groups.ToList();
+            string record = combat.Task(0, 1);
+            if (!record.Contains("大混战")) continue;
+            string listed = record.Substring(record.IndexOf("还有") + 2);
+            foreach (var g in groups)
+                if (listed.Contains(g.team.team.teamName + "的" + g.groupName + "队"))
+                {
+                    Assert.True(g.team.roundPower > 0, g.groupName + " is named but did not fight");
+                    checkedNames++;
+                }
+        }
+        Assert.True(checkedNames > 0);
+    }
 }
