@@ -38,9 +38,7 @@ public static class Host
                 else if (!Engine.Click(target)) output = words[1] + " takes no click\n";
                 break;
             case "set":
-                var path = words[1];
-                var value = line.Trim().Substring(line.Trim().IndexOf(path) + path.Length).Trim();
-                output = Set(path, value);
+                output = Set(words[1], words.Length > 2 ? words[2].Trim() : "");
                 break;
             case "frames":
                 for (int i = 1; i < int.Parse(words[1]); i++) Engine.RunFrame();

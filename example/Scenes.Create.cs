@@ -24,15 +24,6 @@ public static partial class Scenes
         return Btn(name, parent, panel, "SetActive", true, label);
     }
 
-    static GameObject Btn(string name, Transform parent, Object target, string method, bool argument, string label)
-    {
-        var go = Obj(name, parent);
-        go.Add<Image>();
-        go.Add<Button>().onClick.AddPersistentListener(target, method, argument);
-        Txt("Text", go.transform, label);
-        return go;
-    }
-
     static void BuildCreate(Transform canvas, DataSqlite data, NextButton next, GameObject npcPrefab, TeamMain createTeam)
     {
         var go = Obj("CreatePanel", canvas, false);

@@ -32,11 +32,26 @@ public static partial class Scenes
     /// <summary>A button bound to target.method() or target.method(argument), with its label at child 0.</summary>
     public static GameObject Btn(string name, Transform parent, UnityEngine.Object target, string method, int? argument = null, string label = null)
     {
+        var button = LabelledButton(name, parent, label ?? name);
+        button.onClick.AddPersistentListener(target, method, argument);
+        return button.gameObject;
+    }
+
+    /// <summary>A button bound to target.method(argument), as GameObject.SetActive(true).</summary>
+    public static GameObject Btn(string name, Transform parent, UnityEngine.Object target, string method, bool argument, string label)
+    {
+        var button = LabelledButton(name, parent, label);
+        button.onClick.AddPersistentListener(target, method, argument);
+        return button.gameObject;
+    }
+
+    static Button LabelledButton(string name, Transform parent, string label)
+    {
         var go = Obj(name, parent);
         go.Add<Image>();
-        go.Add<Button>().onClick.AddPersistentListener(target, method, argument);
-        Txt("Text", go.transform, label ?? name);
-        return go;
+        var button = go.Add<Button>();
+        Txt("Text", go.transform, label);
+        return button;
     }
 
     public static GameObject Prefab(string name) { return Engine.MakePrefab(Obj(name, null)); }

@@ -39,11 +39,6 @@ namespace UnityEngine
             return null;
         }
 
-        internal static IEnumerable<UI.Toggle> FindObjectsInGroup(UI.ToggleGroup group)
-        {
-            return Engine.Live().SelectMany(g => g.components).OfType<UI.Toggle>().Where(t => t.group == group).ToList();
-        }
-
         public override string ToString() { return name; }
     }
 

@@ -63,7 +63,7 @@ namespace UnityEngine.UI
         {
             if (group == null) { Change(!m_IsOn); return; }
             if (m_IsOn) return;
-            foreach (var other in UnityEngine.Object.FindObjectsInGroup(group))
+            foreach (var other in Engine.TogglesInGroup(group))
                 if (other != this && other.m_IsOn) other.Change(false);
             Change(true);
         }
