@@ -108,18 +108,18 @@ public static class GameAssets
         f.difficulty = difficulty;
         f.horrorType = (HorrorFilm.horrorFilmType)(level % 5);
         f.isCombat = level % 2 == 0;
-        f.NoobIntroduce1 = Lines("[NPC]在新人阶段的经历", 3);
-        f.NoobIntroduce2 = Lines("[NPC]在新人阶段的转折", 1);
-        f.NoobIntroduce3 = Lines("[NPC]在新人阶段的结局", 1);
-        f.Introduce1 = Lines("[NPC]的经历", 2);
-        f.Introduce2 = Lines("[NPC]的转折", 2);
-        f.Introduce3 = Lines("[NPC]的结局", 1);
-        f.PowIntroduce1 = Lines("[NPC]的强者经历", 1);
-        f.PowIntroduce2 = Lines("[NPC]的强者转折", 2);
-        f.PowIntroduce3 = Lines("[NPC]的强者结局", 1);
-        f.AloneIntroduce1 = Lines("[NPC]独自的经历", 1);
-        f.AloneIntroduce2 = Lines("[NPC]独自的转折", 1);
-        f.AloneIntroduce3 = Lines("[NPC]独自的结局", 1);
+        f.NoobIntroduce1 = Lines("[ME]在新人阶段的经历", 3);
+        f.NoobIntroduce2 = Lines("[ME]在新人阶段的转折", 1);
+        f.NoobIntroduce3 = Lines("[ME]在新人阶段的结局", 1);
+        f.Introduce1 = Lines("[ME]的经历", 2);
+        f.Introduce2 = Lines("[ME]的转折", 2);
+        f.Introduce3 = Lines("[ME]的结局", 1);
+        f.PowIntroduce1 = Lines("[ME]的强者经历", 1);
+        f.PowIntroduce2 = Lines("[ME]的强者转折", 2);
+        f.PowIntroduce3 = Lines("[ME]的强者结局", 1);
+        f.AloneIntroduce1 = Lines("[ME]独自的经历", 1);
+        f.AloneIntroduce2 = Lines("[ME]独自的转折", 1);
+        f.AloneIntroduce3 = Lines("[ME]独自的结局", 1);
         return f;
     }
 

@@ -1,5 +1,5 @@
 // The host: builds the game's scenes as the editor would hold them, then reads the player's
-// commands from standard input, one a line, and runs a frame of 0.1 s after each.
+// commands from standard input, one a line, and runs a step of 0.1 s after each.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -22,10 +22,16 @@ public static class Host
         Engine.RegisterScene(0, Scenes.BuildMenu);
         Engine.RegisterScene(1, Scenes.BuildGame);
         Engine.LoadScene(0);
-        Engine.RunFrame();
+        Step();
     }
 
-    /// <summary>Runs one command, then one frame; returns what the command prints.</summary>
+    /// <summary>0.1 s of game time, run as engine frames of Unity's usual length (1/60 s).</summary>
+    public static void Step()
+    {
+        for (int i = 0; i < 6; i++) Engine.RunFrame(1f / 60);
+    }
+
+    /// <summary>Runs one command, then one step; returns what the command prints.</summary>
     public static string Run(string line)
     {
         var words = line.Trim().Split(new[] { ' ' }, 3);
@@ -41,7 +47,7 @@ public static class Host
                 output = Set(words[1], words.Length > 2 ? words[2].Trim() : "");
                 break;
             case "frames":
-                for (int i = 1; i < int.Parse(words[1]); i++) Engine.RunFrame();
+                for (int i = 1; i < int.Parse(words[1]); i++) Step();
                 break;
             case "show":
                 var root = Find(words[1]);
@@ -55,7 +61,7 @@ public static class Host
             default:
                 return "commands: click PATH, set PATH VALUE, frames N, show PATH, seed N\n";
         }
-        Engine.RunFrame();
+        Step();
         return output;
     }
 

@@ -350,10 +350,10 @@ public static partial class Scenes
         combat.devideGroupNExtButton.SetActive(false);
         var fight = combat.panels[5] = Obj("Fight", root.transform, false);
         combat.taskGroupNextButton = Btn("Next", fight.transform, combat, "StartCombat", null, "下一轮");
-        combat.panels[6] = Obj("Records", root.transform, false);
+        combat.panels[6] = Obj("Records", fight.transform, false);
         var end = combat.panels[7] = Obj("End", root.transform, false);
         Btn("Close", end.transform, combat, "CloseCombatPanel", null, "关闭");
-        combat.panels[8] = Obj("Results", root.transform, false);
+        combat.panels[8] = Obj("Results", end.transform, false);
 
         combat.teamText = Prefab("TeamText");
         combat.teamText.Add<Text>();

@@ -72,5 +72,6 @@ public static partial class Scenes
         var rml = list.Add<ResolutionMessageList>();
         rml.allResolutions = GameAssets.resolutions.ToList();
         rml.allTeamResolutions = GameAssets.teamResolutions;
+        Btn("Clear", menu.transform, rml, "PreClear", null, "清空数据");
     }
 }

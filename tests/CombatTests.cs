@@ -31,9 +31,14 @@ public class CombatTests : GameTest
         Assert.NotNull(Host.Find(Panel + "Divide/Groups/GroupText"));
         FightToTheEnd();
         Assert.Equal(3, combat.leaveTeamInfos.Count);
-        Assert.Contains("剩余人员", Run("show " + Panel + "Results"));
-        Run("click " + Panel + "End/Close");
+        Assert.Contains("剩余人员", Run("show " + Panel + "End/Results"));
+        Run("click " + Panel + "End/Close", "frames 20");
         Assert.Null(Host.Find("Canvas/Combat"));
+        Run("click Canvas/Teams/中州队/ImageLIst/Combat", "click Canvas/Teams/印洲队/ImageLIst/Combat", "click Canvas/Next");
+        string filmPick = Run("show Canvas/Combat");
+        Assert.Contains("Film0", filmPick);
+        Assert.DoesNotContain("剩余人员", filmPick);
+        Assert.DoesNotContain("主线", filmPick);
     }
 
     [Fact]

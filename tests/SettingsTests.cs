@@ -82,6 +82,6 @@ public class SettingsTests : GameTest
         StartGame();
         float before = Host.Find("Canvas/Decoration").transform.eulerAngles.y;
         Run("frames 10");
-        Assert.Equal(before + 0.1f, Host.Find("Canvas/Decoration").transform.eulerAngles.y, 4);
+        Assert.Equal(before + 0.6f, Host.Find("Canvas/Decoration").transform.eulerAngles.y, 4);
     }
 }

@@ -50,7 +50,36 @@ public class StartTests : GameTest
         Assert.All(Team("印洲队").NPC, n => Assert.Contains("·", n.NPCName));
         Assert.StartsWith("下一场：", TextOf("Canvas/Teams/中州队/Head/Film"));
         Assert.Contains("存活率", team.teamRecord);
+        Assert.All(team.NPC.Where(n => n.roundNum > 1), n => Assert.Contains("，" + n.GetNPCName(), n.NPCRecord));
         Assert.NotEqual("", TextOf("Canvas/Strongest/Team"));
         Assert.Equal(3, NextButton.Instance.roundNumber);
+    }
+
+    [Fact]
+    public void TheReadoutsComeAfterTheRoundsRolls()
+    {
+        Run("click Menu/Start", "click Canvas/Next", "frames 20", "click Canvas/Next", "frames 20");
+        var team = Team("中州队");
+        var doomed = team.NPC.ToList();
+        foreach (var n in doomed) { n.health = 1; n.maxWinPoint = 0; }
+        Run("click Canvas/Next", "frames 20");
+        var played = NextButton.Instance.teams.SelectMany(t => t.NPC).Where(n => n.roundNum > 1).ToList();
+        for (int level = 0; level < 5; level++)
+            Assert.Equal(played.Count(n => System.Math.Min((int)n.npcGNL, 4) == level).ToString(), TextOf("Canvas/GNL/GNL" + level));
+        Assert.Contains(played, n => n.npcGNL > GNLType.普通人);
+        Assert.Contains(doomed, n => n.isDied);
+        Assert.All(doomed.Where(n => n.isDied), n => Assert.DoesNotContain(n, team.NPC));
+        Assert.All(doomed.Where(n => n.isDied), n => Assert.Contains(n.GetNPCName() + "在", team.teamRecord));
+    }
+
+    [Fact]
+    public void ClearDeletesTheSavedDataBeforeTheNextStart()
+    {
+        StartGame(rounds: 1);
+        GameAssets.resolutions[5].isOn = true;
+        Run("click Canvas/Save", "frames 20", "click Canvas/Back", "click Menu/Clear");
+        Assert.Equal(0, PlayerPrefs.GetInt("saveRound1"));
+        StartGame();
+        Assert.False(GameAssets.resolutions[5].isOn);
     }
 }

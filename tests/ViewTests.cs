@@ -92,6 +92,16 @@ public class ViewTests : GameTest
     }
 
     [Fact]
+    public void ADeadMembersSlotsTakeNoItem()
+    {
+        var npc = OpenView();
+        npc.NPCIntroduce = "老兵";
+        Run("click Canvas/NPCView/Kill", "click Canvas/NPCView/KillPanel/Enter", "click Canvas/Teams/阴间/NPCList/NPC", "frames 5");
+        Run("click Canvas/NPCView/Equipments/Slot0/Give", "frames 5");
+        Assert.Null(Host.Find("Canvas/NPCView/EquipmentSelect"));
+    }
+
+    [Fact]
     public void ProtectionTogglesAndStopsAtTheLimit()
     {
         StartGame(rounds: 1);
