@@ -70,7 +70,8 @@ public static partial class Scenes
         tagSelect.info = Txt("Text", tagButton.transform);
         Btn("Info", tagButton.transform, tagSelect, "showInfo", null, "详情");
 
-        var goldPicker = Obj("GoldPicker", go.transform, false);
+        // Held active, so that its Awake sets the default pick when the form first opens.
+        var goldPicker = Obj("GoldPicker", go.transform);
         Opener("PickProfession", go.transform, goldPicker, "选择职业");
         var golds = create.goldType = goldPicker.Add<GoldTypeSelectPanel>();
         golds.GoldTypeText = Txt("GoldTypeText", go.transform);

@@ -366,6 +366,10 @@ public class DataSqlite : MonoBehaviour
             PlayerPrefs.SetInt("saveRound" + n, NextButton.Instance.roundNumber);
             yield return null;
             saveGameObject.text = ("正在存储轮回者信息");
+            // The dead are moved under the grave's list without joining its NPC, so it is taken as it stands.
+            TeamMain grave = GameObject.FindGameObjectWithTag("Grave").GetComponent<TeamMain>();
+            grave.NPC.Clear();
+            foreach (Transform t in grave.npcList.transform) grave.NPC.Add(t.GetComponent<NPCMain>());
             //保存新的数据
             for (int i = 0; i < teams.Length; i++)
             {

@@ -400,6 +400,18 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
         npcGNL = GNLType.普通人;
         npcGoldLevel = GoldLevel.E;
         npcTag.Clear();
+        // A member reused from the grave starts without the dead member's equipment and effects.
+        EXnpcLivePoint = 0;
+        for (int i = 0; i < 6; i++)
+        {
+            equipmentPoints[i] = 0;
+            equipmentPointsGrowing[i] = 0;
+            equipmentPointsInfluence[i] = 0;
+        }
+        for (int i = 0; i < 5; i++)
+            equipment[i] = null;
+        for (int i = 0; i < 25; i++)
+            Effect[i] = false;
         if (_sprite)
         {
             NPC_image.sprite = _sprite;
@@ -1016,7 +1028,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
                     if (npcPotential < 0)
                     {
                         NPCStory += "虽然保护他活了下来，但是潜力已经连维持生存都不行了，就此死亡\n\n";
-                        NPCDie();
+                        NPCDie(enemyGroup.team.team);
                         return false;
                     }
                 }
@@ -1052,7 +1064,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
                 }
                 else
                 {
-                    NPCDie();
+                    NPCDie(enemyGroup.team.team);
                     return false;
                 }
             }

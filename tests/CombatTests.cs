@@ -91,6 +91,7 @@ public class CombatTests : GameTest
         combat.FightGroup(list, ref record);
         Assert.Equal(ownKills, own[0].team.killNum);
         Assert.True(other.team.killNum > otherKills);
+        Assert.Contains("被印洲队团战击杀", own[0].team.team.teamRecord);
     }
 
     [Fact]

@@ -35,6 +35,29 @@ public class CreateTests : GameTest
     }
 
     [Fact]
+    public void AMemberReusedFromTheGraveStartsWithoutItsEquipment()
+    {
+        StartGame(rounds: 1);
+        var dead = Team("中州队").NPC[0];
+        dead.AddEquipment(GameAssets.allEquipment[0], 0);
+        dead.AddEquipment(GameAssets.allEquipment[30], 1);
+        dead.NPCDie();
+        var npc = CreateMember("新人小白", 0, 0, 0);
+        Assert.Same(dead, npc);
+        Assert.All(npc.equipment, e => Assert.Null(e));
+        Assert.All(npc.equipmentPoints, p => Assert.Equal(0, p));
+    }
+
+    [Fact]
+    public void CreateWithoutOpeningTheProfessionPickerTakesTheDefault()
+    {
+        StartGame();
+        Run("click Canvas/OpenCreate", "set " + Form + "Name 新人小白", "click " + Form + "Create");
+        var npc = Host.Find(Form + "NPCList/NPC").GetComponent<NPCMain>();
+        Assert.Equal(GameAssets.spGoldTypes[0], npc.npcGoldType);
+    }
+
+    [Fact]
     public void MadeMembersComeBackAfterARestart()
     {
         StartGame();

@@ -47,6 +47,17 @@ public class SaveTests : GameTest
     }
 
     [Fact]
+    public void TheGraveIsSavedAndLoaded()
+    {
+        StartGame(rounds: 1);
+        var npc = Team("中州队").NPC[0];
+        npc.NPCIntroduce = "老兵";
+        npc.NPCDie();
+        Run("click Canvas/Save", "frames 20", "click Canvas/OpenLoad", "click Canvas/LoadPanel/Slot1", "click Canvas/LoadPanel/Question/Load", "frames 100");
+        Assert.Equal(new[] { npc.NPCName }, Team("阴间").NPC.Select(n => n.NPCName));
+    }
+
+    [Fact]
     public void ANewSaveReplacesTheSlot()
     {
         StartGame(rounds: 2);
