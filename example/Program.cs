@@ -28,7 +28,7 @@ public static class Host
     /// <summary>0.1 s of game time, run as engine frames of Unity's usual length (1/60 s).</summary>
     public static void Step()
     {
-        for (int i = 0; i < 6; i++) Engine.RunFrame(1f / 60);
+        for (int i = 0; i < 6; i++) Engine.RunFrame();
     }
 
     /// <summary>Runs one command, then one step; returns what the command prints.</summary>

@@ -366,7 +366,7 @@ public class DataSqlite : MonoBehaviour
             PlayerPrefs.SetInt("saveRound" + n, NextButton.Instance.roundNumber);
             yield return null;
             saveGameObject.text = ("正在存储轮回者信息");
-            // The dead are moved under the grave's list without joining its NPC, so it is taken as it stands.
+            // The dead are moved under the grave's npcList without joining its NPC, so the grave is written as its list stands.
             TeamMain grave = GameObject.FindGameObjectWithTag("Grave").GetComponent<TeamMain>();
             grave.NPC.Clear();
             foreach (Transform t in grave.npcList.transform) grave.NPC.Add(t.GetComponent<NPCMain>());
