@@ -387,10 +387,11 @@ public class CombatProcessor : MonoBehaviour
         // pointAll is taken from the values after the GNL bonus and the rolls, so it matches the
         // products compared below.
         float pointAll = pointA * rollA + pointB * rollB;
-        // After this swap, A always names the side with the larger pointA*rollA product. Res
-        // indices and the log lines below follow the swapped order, not the caller's argument
-        // order.
-        if (pointA * rollA < pointB * rollB)
+        // After this swap, A always names the side with the larger pointA*rollA product. The log
+        // lines below follow the swapped order; res is put back in the caller's argument order
+        // before it is returned.
+        bool isSwap = pointA * rollA < pointB * rollB;
+        if (isSwap)
         {
             (NPCb, NPCa) = (NPCa, NPCb);
             (pointB, pointA) = (pointA, pointB);
@@ -556,6 +557,10 @@ public class CombatProcessor : MonoBehaviour
             default:
                 break;
         }
+        if (isSwap)
+        {
+            res = new int[] { 1 - res[0], res[2], res[1] };
+        }
         return res;
     }
 
@@ -571,8 +576,8 @@ public class CombatProcessor : MonoBehaviour
         {
             if (_teams[i].NPC.Count >= 1)
             {
-                // teamInfos holds only non-empty teams, but it is indexed below by teamIndex,
-                // which counts every team. The two line up only when no earlier team is empty.
+                // teamInfos holds only non-empty teams, so below each team's entry is found by its
+                // team rather than by teamIndex, which counts every team.
                 TeamInformation teamTemp = new TeamInformation(_teams[i], processLength);
                 allPower += _teams[i].teamPower;
                 teamInfos.Add(teamTemp);
@@ -589,6 +594,7 @@ public class CombatProcessor : MonoBehaviour
         {
             if (_teams[teamIndex].NPC.Count >= 1)
             {
+                TeamInformation teamInfo = teamInfos.Find(item => item.team == _teams[teamIndex]);
                 tGroupCount = 1;
                 switch (_teams[teamIndex].teamType)
                 {
@@ -628,7 +634,7 @@ public class CombatProcessor : MonoBehaviour
                         break;
                 }
                 //计算该队分了几个小团队
-                teamInfos[teamIndex].SetTeamNumber(tGroupCount);
+                teamInfo.SetTeamNumber(tGroupCount);
 
                 // This fixed size of 21 limits how many NPCs per team can be tracked as placed in
                 // a companion's group.
@@ -636,9 +642,9 @@ public class CombatProcessor : MonoBehaviour
                 //创建小队
                 for (int i = 0; i < tGroupCount; i++)
                 {
-                    Group t = new Group(teamInfos[teamIndex], isCanHappyName);
+                    Group t = new Group(teamInfo, isCanHappyName);
                     groups.Add(t);
-                    teamInfos[teamIndex].groups.Add(t);
+                    teamInfo.groups.Add(t);
                 }
                 int tcount = _teams[teamIndex].NPC.Count;
                 // A 养殖 team always splits into two groups. NPC[0] and its companion form the
@@ -688,10 +694,14 @@ public class CombatProcessor : MonoBehaviour
 
                 // Types follow group strength against the team average: 80% or more gives type 0
                 // or 1, 38% or more gives 0 to 2, 20% or more gives 2 or 3, and anything lower
-                // gives type 3.
+                // gives type 3. A 养殖 team's two groups keep their fixed types 0 and 3.
                 for (int i = 0; i < tGroupCount; i++)
                 {
                     groups[groupIndex + i].UpdateInfo();
+                    if (tGroupCount == 2 && _teams[teamIndex].teamType == TeamMain.TeamType.养殖团队)
+                    {
+                        continue;
+                    }
                     if (groups[groupIndex + i].allPower >= allPower * 0.8f)
                     {
                         groups[groupIndex + i].SetMyType(Random.Range(0, 2));
@@ -1414,13 +1424,11 @@ public class CombatProcessor : MonoBehaviour
 
     public void GroupDie(Group gp)
     {
-        // groupi is the descending index used by NextRound. Removing a group at or below it shifts
-        // later entries down, so the index is moved back one. The group currently acting is
-        // excluded because the loop's own decrement already moves past it.
-        if (gp != nowGroup)
+        // groupi is the descending index used by NextRound. Removing a group below it shifts the
+        // acting group down, so the index is moved back one. The group currently acting, and the
+        // groups above it that have already acted, leave the groups still to act in place.
+        if (groups.IndexOf(gp) < groupi)
         {
-            // This decrement runs for any group other than nowGroup, whatever its position
-            // relative to groupi.
             groupi--;
         }
         Instantiate(groupText, panels[6].transform).transform.GetChild(0).GetComponent<Text>().text = gp.team.team.teamName + "\n队的" + gp.groupName + "团灭了/";

@@ -149,10 +149,9 @@ public class Group
       int j = 0;
       for (j = 0; j < this.npcs.Count; j++)
       {
-         // The test uses <= rather than <, so a member whose power is 0 is still chosen when k is
-         // 0. Example with powers [5,3]: k=5 selects the first member, giving it six of the eight
-         // draws.
-         if (k <= this.npcs[j].npcPower)
+         // Each member takes as many of the draws as its truncated power. Example with powers
+         // [5,3]: k from 0 to 4 selects the first member, giving it five of the eight draws.
+         if (k < (int)this.npcs[j].npcPower)
          {
             break;
          }

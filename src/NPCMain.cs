@@ -519,20 +519,20 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
             int[] result = CombatProcessor.Instance.CombatDecision(this, myTeam.NPC[0], myTeam.nowHorrorFilm);
             myTeam.teamRecord += CombatProcessor.Instance.record + "\n\n";
             NPCRecord += CombatProcessor.Instance.record + "\n\n";
-            // Both result entries at 0 means both combatants fell. Entry 2 alone at 0 ends this
-            // member's round. Entry 1 alone at 0 lets the round continue.
+            // Both result entries at 0 means both combatants fell. Entry 1 (this member) alone at
+            // 0 ends this member's round. Entry 2 (the farmer) alone at 0 lets the round continue.
             if(result[1] == 0 && result[2] == 0)
             {
                 myTeam.teamRecord += GetNPCName() + "在" + film.HorrorFilmname + "中，全力与养殖者相战，最终和" + myTeam.NPC[0].GetNPCName() + "同归于尽。\n——————\n\n";
                 yield break;
             }
-            else if(result[2] == 0)
+            else if(result[1] == 0)
             {
                 myTeam.NPC[0].NPCRecord += GetNPCName() + "妄想反抗，被" + myTeam.NPC[0].GetNPCName() + "随手干掉了。\n\n";
                 myTeam.teamRecord += GetNPCName() + "在反抗养殖者的过程中倒下了。\n——————\n\n";
                 yield break;
             }
-            else if(result[1] == 0)
+            else if(result[2] == 0)
             {
                 NPCRecord += GetNPCName() + "击败了养殖者" + myTeam.NPC[0].GetNPCName() + "成为了【传奇挑战者】\n——————\n\n";
                 myTeam.teamRecord += GetNPCName() + "击败了养殖者" + myTeam.NPC[0].GetNPCName() + "成为了【传奇挑战者】\n——————\n\n";

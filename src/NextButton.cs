@@ -143,11 +143,10 @@ public class NextButton : MonoBehaviour, IPointerClickHandler
     public void OnPointerClick(PointerEventData eventData)
     {
         combatTeams.Clear();
-        // The round count goes up even on a click while the countdown is still running, and such a
-        // click starts no round.
-        roundNumber ++;
+        // A click while the countdown is still running starts no round and is not counted.
         if(stopTime <= 0)
         {
+            roundNumber ++;
             GNLNums = new int [5];//新的判定开始，清空回合基因锁
             for(int i = 0;i < teams.Length;i++)
             {

@@ -102,7 +102,7 @@ public class TeamMain : MonoBehaviour
         }
         teamRecord = "场景名：" + nowHorrorFilm.HorrorFilmname + 
         "\n难度等级：" + nowHorrorFilm.difficultyLevel + 
-        "\n实际难度：" + ((nowHorrorFilm.difficulty + teamPower/npcCount/6) * playerEvaluation).ToString("f2") +
+        "\n实际难度：" + ((nowHorrorFilm.difficulty + teamPower/npcCount/3) * playerEvaluation).ToString("f2") +
         "\n当前小队进入总人数："+sumNPC+"\n当前存活人数："+npcCount+
         "\n存活率："+npcCount*100/sumNPC+"%\n\n本轮死亡情况：\n\n";
         for(int i = 0;i<NPC.Count;i++)

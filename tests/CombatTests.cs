@@ -58,6 +58,35 @@ public class CombatTests : GameTest
     }
 
     [Fact]
+    public void ATeamsGroupsJoinItsOwnEntryAndAFarmTeamKeepsItsFixedTypes()
+    {
+        StartGame(rounds: 2);
+        var empty = Team("北冰洲队");
+        foreach (var n in empty.NPC) n.transform.SetParent(NextButton.Instance.norGrave.transform);
+        empty.NPC.Clear();
+        var farm = Team("森洲队");
+        farm.teamType = TeamMain.TeamType.养殖团队;
+        var combat = CombatProcessor.Instance;
+        combat.CombatTeamDecision(new List<TeamMain> { empty, farm, Team("中州队") });
+        Run("click " + Panel + "FilmSelect/Next", "click " + Panel + "Setting/Next", "click " + Panel + "Other/Next", "frames 30");
+        Assert.Equal(new[] { "森洲队", "中州队" }, combat.teamInfos.Select(t => t.team.teamName));
+        Assert.All(combat.teamInfos, t => Assert.All(t.groups.SelectMany(g => g.npcs), n => Assert.Equal(t.team, n.myTeam)));
+        Assert.Equal(new[] { 0, 3 }, combat.teamInfos[0].groups.Select(g => g.myType));
+    }
+
+    [Fact]
+    public void AGroupWipedAfterItActedLeavesTheGroupsStillToActInPlace()
+    {
+        var combat = OpenBattle("中州队", "印洲队", "东海队");
+        combat.groupi = 1;
+        combat.nowGroup = combat.groups[1];
+        combat.GroupDie(combat.groups[2]);
+        Assert.Equal(1, combat.groupi);
+        combat.GroupDie(combat.groups[0]);
+        Assert.Equal(0, combat.groupi);
+    }
+
+    [Fact]
     public void DangerAndTheEventFactorSetTheEventsDifficulty()
     {
         var combat = OpenBattle("中州队", "印洲队");
@@ -124,12 +153,19 @@ public class CombatTests : GameTest
         StartGame(rounds: 2);
         var farm = Team("森洲队");
         farm.teamType = TeamMain.TeamType.养殖团队;
+        var farmer = farm.NPC[0];
         var rebel = farm.NPC[1];
         rebel.npcTag.Add(GameAssets.specialTags[0]);
-        for (int i = 0; i < 6; i++) rebel.points[i] = farm.NPC[0].points[i];
+        for (int i = 0; i < 6; i++) rebel.points[i] = farmer.points[i] * 100;
         Run("click Canvas/Next", "frames 10");
         Assert.Contains(rebel.GetNPCName() + "决定在这里反抗养殖者", farm.teamRecord);
-        Assert.Contains(farm.NPC[0].NPCName, CombatProcessor.Instance.record);
+        Assert.Contains(farmer.NPCName, CombatProcessor.Instance.record);
+        Assert.Contains(rebel.GetNPCName() + "击败了养殖者", farm.teamRecord);
+        // The result keeps the order of the arguments when the second one is the stronger.
+        var weak = Team("中州队").NPC[1];
+        var strong = Team("中州队").NPC[0];
+        strong.npcPower = weak.npcPower * 100;
+        Assert.Equal(new[] { 1, 0, 1 }, CombatProcessor.Instance.CombatDecision(weak, strong, farm.nowHorrorFilm));
     }
 
     [Fact]

@@ -14,7 +14,7 @@ public class SettingsTests : GameTest
         Assert.Equal(1.8f, team.playerEvaluation);
         Assert.Equal(-0.2f, team.EvaluationGNLpoint);
         Assert.Equal("难度:困难", TextOf("Canvas/Teams/中州队/ImageLIst/Difficulty/Text"));
-        float expected = (team.nowHorrorFilm.difficulty + team.teamPower / team.npcCount / 6) * 1.8f;
+        float expected = (team.nowHorrorFilm.difficulty + team.teamPower / team.npcCount / 3) * 1.8f;
         Run("click Canvas/Next");
         Assert.Contains("实际难度：" + expected.ToString("f2"), team.teamRecord);
         for (int i = 0; i < 5; i++) Run("click Canvas/Teams/中州队/ImageLIst/Difficulty");
