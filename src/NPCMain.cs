@@ -571,6 +571,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
                 EXnpcLivePoint -= npcTag[i].LiveEX;
                 npcTag.RemoveAt(i);
                 NPC_image.color = Color.white;
+                i--;
                 continue;
             }
             // Special tag 18 upgrades automatically from round 5 on. Its first next level's
@@ -1257,7 +1258,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
             points[4] += Random.Range(1, 100);
             NPCRecord += "元素觉醒给予了大量能量强度\n\n";
         }
-        if(Effect[12])
+        if(Effect[13])
         {
             points[5] += Random.Range(1, 100);
             NPCRecord += "精神爆发给予了大量精神力\n\n";
@@ -1440,6 +1441,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
     }
     public void GetProfession(int n)
     {
+        npcGoldType = NextButton.Instance.npcGoldTypeList.allGoldType[n];
         foreach (var item in npcTag)
         {
             if (item.tagName.IndexOf("修真") >= 0)
@@ -1448,9 +1450,8 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
             }
         }
 
-        // Team resolution rolls that come later override earlier ones. The last passing 15% check
-        // decides the final profession.
-        npcGoldType = NextButton.Instance.npcGoldTypeList.allGoldType[n];
+        // A cultivation tag overrides the random profession, and team resolution rolls that come
+        // later override earlier ones. The last passing 15% check decides the final profession.
         if(myTeam.myTeamResolution.zzd_xiuzhenzhe && Random.Range(0,100) <= 15)
         {
             npcGoldType = NextButton.Instance.npcGoldTypeList.zhongzhou_GoldType[0];
@@ -1528,7 +1529,8 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
         points[5] += npcGoldType.points[3];
         pointsGrowing[5] += npcGoldType.pointsGrowing[3] - 0.85f;
         pointsInfluence[5] += npcGoldType.pointsInfluence[3];
-        professionGNLPoint += npcGoldType.typeTeamGNLPoint;
+        professionPowerPoint += npcGoldType.typePowPoint;
+        professionGNLPoint += npcGoldType.typeGNLPoint;
         professionLivePoint += npcGoldType.typeLivePoint;
         professionGoldPoint += npcGoldType.typeGoldPoint;
         EXProfessionLivePoint += npcGoldType.typeEXLivePoint;
@@ -1826,7 +1828,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
                     {
                         NPCStory += "、" + titleList[j];
                     }
-                    if(titleList.Count > 2)
+                    if(titleList.Count > 1)
                     {
                         NPCStory += "和" + titleList[titleList.Count - 1];
                     }
@@ -1973,6 +1975,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
                 NPCStory += "这带来了前所未有的打击……但依然怀着对恋人的爱，孤独地前进。";
                 npcPotential += 0.25f;
                 loveStatus = 2;
+                companionStatus = 0;
             }
             else if(Random.Range(0f,1f) < 0.3f)
             {

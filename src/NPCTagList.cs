@@ -32,7 +32,7 @@ public class NPCTagList : MonoBehaviour
     /// <returns></returns>
     public NPCTag GetBasicTag()
     {
-        return basicTag[Random.Range(0,basicTag.Length - 1)];
+        return basicTag[Random.Range(0,basicTag.Length)];
     }
     /// <summary>
     /// 获取一个随机种族

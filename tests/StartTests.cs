@@ -73,6 +73,38 @@ public class StartTests : GameTest
     }
 
     [Fact]
+    public void AMembersTagsAndProfessionFollowTheirSources()
+    {
+        StartGame(rounds: 1);
+        var drawn = Enumerable.Range(0, 300).Select(i => NPCTagList.Instance.GetBasicTag());
+        Assert.Contains(GameAssets.basicTags.Last(), drawn);
+        var npc = Team("中州队").NPC[0];
+        var cultivation = GoldTypeList.Instance.zhongzhou_GoldType[0];
+        cultivation.typePowPoint = 0.3f;
+        cultivation.typeGNLPoint = 0.2f;
+        cultivation.typeTeamGNLPoint = 5;
+        var tag = GameAssets.Asset<NPCTag>("修真");
+        tag.tagName = "修真";
+        npc.npcTag.Add(tag);
+        float power = npc.professionPowerPoint, gnl = npc.professionGNLPoint;
+        npc.GetProfession(1);
+        Assert.Equal(cultivation, npc.npcGoldType);
+        Assert.Equal(power + 0.3f, npc.professionPowerPoint, 3);
+        Assert.Equal(gnl + 0.2f, npc.professionGNLPoint, 3);
+    }
+
+    [Fact]
+    public void EachEquipmentEffectGivesItsOwnBonus()
+    {
+        StartGame(rounds: 1);
+        var npc = Team("中州队").NPC[0];
+        npc.Effect[13] = true;
+        npc.AddGold(0, npc.myTeam.nowHorrorFilm);
+        Assert.Contains("精神爆发", npc.NPCRecord);
+        Assert.DoesNotContain("元素觉醒", npc.NPCRecord);
+    }
+
+    [Fact]
     public void ClearDeletesTheSavedDataBeforeTheNextStart()
     {
         StartGame(rounds: 1);
