@@ -74,6 +74,8 @@ public class DataSqlite : MonoBehaviour
 
     public void CreatsqlCreat()
     {
+        // The caller's connection to the same database is closed before it is opened anew.
+        sqlhelp.CloseConnection();
         sqlhelp = new SQLiteHelper("98");
         sqlhelp.CreateTable("createNPC", new string[]
         {
@@ -120,6 +122,9 @@ public class DataSqlite : MonoBehaviour
                 PlayerPrefs.SetInt("saveInt98", 1);
             }
             //先清理原来的数据
+            // In one transaction with the new rows, so a failed save is rolled back when the
+            // connection closes and the characters saved before are kept.
+            sqlhelp.ExecuteQuery("BEGIN");
             sqlhelp.ExecuteQuery("DELETE FROM createNPC");
             sqlhelp.ExecuteQuery("DELETE FROM AllTag");
             Debug.Log("存档2");
@@ -161,17 +166,19 @@ public class DataSqlite : MonoBehaviour
                 for (int i = 0; i < thisnpc.npcTag.Count; i++)
                 {
                     // TagsToInt throws for a tag that is not in dateOption.TagList. The catch
-                    // below then logs it, and the save stops partway.
+                    // below then logs it and closes the connection, which rolls the save back.
                     sqlhelp.InsertValues("AllTag", new string[] { TagsToInt[thisnpc.npcTag[i]].ToString(), n.ToString() });
                 }
             }
             Debug.Log("存档3");
+            sqlhelp.ExecuteQuery("COMMIT");
             sqlhelp.CloseConnection();
             //结束退出
         }
         catch (System.Exception e)
         {
             Debug.LogWarning(e.ToString());
+            sqlhelp.CloseConnection();
         }
     }
 
@@ -286,13 +293,15 @@ public class DataSqlite : MonoBehaviour
         catch (System.Exception e)
         {
             Debug.LogError(e);
+            sqlhelp.CloseConnection();
         }
 
     }
 
     public void CreatAll(string n)
     {
-
+        // The caller's connection to the same slot is closed before it is opened anew.
+        sqlhelp.CloseConnection();
         sqlhelp = new SQLiteHelper(n);
 
         sqlhelp.CreateTable("AllTeam", new string[] { "TeamID", "TeamType", "TeamNPCNum", "npcSum" }, new string[] { "int", "int", "int", "int" });
@@ -330,8 +339,8 @@ public class DataSqlite : MonoBehaviour
 
     public IEnumerator AllSave(string n)
     {
-        // The finally block hides the overlay when the coroutine ends, throws, or is stopped.
-        // Without it, a failure would leave the mask blocking the screen.
+        // The finally block closes the database and hides the overlay when the coroutine ends,
+        // throws, or is stopped. Without it, a failure would leave the mask blocking the screen.
         try
         {
             sqlhelp = new SQLiteHelper(n);
@@ -347,8 +356,10 @@ public class DataSqlite : MonoBehaviour
             yield return null;
             //先清理原来的数据
             saveGameObject.text = ("正在清理旧信息");
-            // Old rows are removed before new ones are written, so a save that fails after this
-            // point leaves the slot partly empty.
+            // Old rows are removed and new ones written in one transaction, so a save that fails
+            // after this point is rolled back when the connection closes and the slot keeps its
+            // last save.
+            sqlhelp.ExecuteQuery("BEGIN");
             sqlhelp.ExecuteQuery("DELETE FROM AllTeam");
             sqlhelp.ExecuteQuery("DELETE FROM AllTag");
             yield return null;
@@ -409,11 +420,12 @@ public class DataSqlite : MonoBehaviour
                 }
                 yield return null;
             }
+            sqlhelp.ExecuteQuery("COMMIT");
             sqlhelp.CloseConnection();
         }
         finally
         {
-
+            sqlhelp.CloseConnection();
             maskPanel.SetActive(false);
 
         }
@@ -421,138 +433,150 @@ public class DataSqlite : MonoBehaviour
 
     public IEnumerator AllLoad(string n)
     {
-        sqlhelp = new SQLiteHelper(n);
-        if (PlayerPrefs.GetInt("saveInt" + n) != 1)
+        // The finally block closes the database and hides the overlay when the coroutine ends,
+        // throws, or is stopped, as in AllSave.
+        try
         {
-            CreatAll(n);
+            sqlhelp = new SQLiteHelper(n);
+            if (PlayerPrefs.GetInt("saveInt" + n) != 1)
+            {
+                CreatAll(n);
 
-            PlayerPrefs.SetInt("saveInt" + n, 1);
-        }
-        //读取数据库
-        saveGameObject.text = ("正在拉取队伍列表");
-        yield return null;
-        SqliteDataReader sqlReader = sqlhelp.ReadFullTable("AllTeam");
-        yield return null;
-        saveGameObject.text = ("正在获取决议信息");
-        MessageList.Load(int.Parse(n));
-        yield return null;
-        saveGameObject.text = ("正在初始化队伍信息");
-        while (sqlReader.Read())
-        {
-            // Column 0 is the team's position in teams at save time. The teams array must keep its
-            // order and size between save and load.
-            teams[int.Parse(sqlReader[0].ToString())].teamType = (TeamMain.TeamType)int.Parse(sqlReader[1].ToString());
-            int TeamNPCNum = int.Parse(sqlReader[2].ToString());
-            // Empty characters are created before any TeamNPC table is read. Rows and relationship
-            // columns index into teams[i].NPC, so a partner with a higher index already exists
-            // when it is linked.
-            teams[int.Parse(sqlReader[0].ToString())].addEmptyNPC(TeamNPCNum);
-            // addEmptyNPC counts each member into sumNPC, so the saved count is set after it.
-            teams[int.Parse(sqlReader[0].ToString())].sumNPC = int.Parse(sqlReader[3].ToString());
+                PlayerPrefs.SetInt("saveInt" + n, 1);
+            }
+            //读取数据库
+            saveGameObject.text = ("正在拉取队伍列表");
             yield return null;
-        }
-        saveGameObject.text = ("正在获取角色信息");
-        // Eight TeamNPC tables are read no matter how many teams were saved, so teams needs at
-        // least eight entries.
-        for (int i = 0; i < 8; i++)
-        {
-            sqlReader = sqlhelp.ReadFullTable("TeamNPC" + i.ToString());
-            //读取存档npc信息
+            SqliteDataReader sqlReader = sqlhelp.ReadFullTable("AllTeam");
+            yield return null;
+            saveGameObject.text = ("正在获取决议信息");
+            MessageList.Load(int.Parse(n));
+            // The slot's round count, which AllSave keeps beside its resolutions.
+            NextButton.Instance.roundNumber = PlayerPrefs.GetInt("saveRound" + n);
+            yield return null;
+            saveGameObject.text = ("正在初始化队伍信息");
             while (sqlReader.Read())
             {
-                // Column 0 is the position n2 from AllSave. It must be smaller than the TeamNPCNum
-                // count created above.
-                NPCMain thisnpc = teams[i].NPC[int.Parse(sqlReader[0].ToString())];
-
-                //导入角色信息
-
-                thisnpc.NPCName = sqlReader[1].ToString();
-                thisnpc.Gender = int.Parse(sqlReader[2].ToString());
-                thisnpc.NPCIntroduce = sqlReader[3].ToString();
-                thisnpc.NPCRecord = sqlReader[4].ToString();
-                thisnpc.NPCStory = sqlReader[5].ToString();
-                thisnpc.birth = sqlReader[6].ToString();
-                thisnpc.roundNum = int.Parse(sqlReader[7].ToString());
-
-                thisnpc.goodness = int.Parse(sqlReader[8].ToString());
-                thisnpc.powerRoll = int.Parse(sqlReader[9].ToString());
-                thisnpc.powerTeamRoll = int.Parse(sqlReader[10].ToString());
-                thisnpc.isCopy = sqlReader[11].ToString() == "1" ? true : false;
-                thisnpc.isDied = sqlReader[12].ToString() == "1" ? true : false;
-
-                thisnpc.npcPower = float.Parse(sqlReader[13].ToString());
-                thisnpc.npcPotential = float.Parse(sqlReader[14].ToString());
-                thisnpc.npcGold = float.Parse(sqlReader[15].ToString());
-                thisnpc.npcGoldType = GoldTypes[int.Parse(sqlReader[16].ToString())];
-                thisnpc.npcGoldLevel = (GoldLevel)int.Parse(sqlReader[17].ToString());
-                thisnpc.npcGNL = (GNLType)int.Parse(sqlReader[18].ToString());
-
-                thisnpc.npcPowerPoint = float.Parse(sqlReader[19].ToString());
-                thisnpc.npcGNLPoint = float.Parse(sqlReader[20].ToString());
-                thisnpc.npcLivePoint = float.Parse(sqlReader[21].ToString());
-                thisnpc.npcGoldPoint = float.Parse(sqlReader[22].ToString());
-                thisnpc.EXnpcLivePoint = float.Parse(sqlReader[23].ToString());
-                thisnpc.maxWinPoint = float.Parse(sqlReader[24].ToString());
-                thisnpc.hideEXLievPoint = float.Parse(sqlReader[25].ToString());
-                thisnpc.professionPowerPoint = float.Parse(sqlReader[26].ToString());
-                thisnpc.professionGNLPoint = float.Parse(sqlReader[27].ToString());
-                thisnpc.professionLivePoint = float.Parse(sqlReader[28].ToString());
-                thisnpc.professionGoldPoint = float.Parse(sqlReader[29].ToString());
-                thisnpc.EXProfessionLivePoint = float.Parse(sqlReader[30].ToString());
-                if (int.Parse(sqlReader[31].ToString()) != -1)
-                {
-                    thisnpc.mindLight = Mind[int.Parse(sqlReader[31].ToString())];
-                }
-                if (int.Parse(sqlReader[32].ToString()) != -1)
-                {
-                    thisnpc.myLove = teams[i].NPC[int.Parse(sqlReader[32].ToString())];
-                }
-                thisnpc.loveStatus = int.Parse(sqlReader[33].ToString());
-                if (int.Parse(sqlReader[34].ToString()) != -1)
-                {
-                    thisnpc.myCompanion = teams[i].NPC[int.Parse(sqlReader[34].ToString())];
-                }
-                thisnpc.companionStatus = int.Parse(sqlReader[35].ToString());
-                thisnpc.NPC_image.sprite = sprite[int.Parse(sqlReader[36].ToString())];
-                for (int j = 0; j < 6; j++)
-                {
-                    thisnpc.points[j] = float.Parse(sqlReader[37 + j].ToString());
-                    thisnpc.pointsInfluence[j] = float.Parse(sqlReader[43 + j].ToString());
-                    thisnpc.pointsGrowing[j] = float.Parse(sqlReader[49 + j].ToString());
-                }
-
-                for (int j = 0; j < 5; j++)
-                {
-                    if (int.Parse(sqlReader[55 + j].ToString()) >= 0)
-                        thisnpc.AddEquipment(equipment[int.Parse(sqlReader[55 + j].ToString())], j);
-
-                }
-
-                //其它信息的读档
-                thisnpc.UpdateMyPanel();
+                // Column 0 is the team's position in teams at save time. The teams array must keep its
+                // order and size between save and load.
+                teams[int.Parse(sqlReader[0].ToString())].teamType = (TeamMain.TeamType)int.Parse(sqlReader[1].ToString());
+                int TeamNPCNum = int.Parse(sqlReader[2].ToString());
+                // Empty characters are created before any TeamNPC table is read. Rows and relationship
+                // columns index into teams[i].NPC, so a partner with a higher index already exists
+                // when it is linked.
+                teams[int.Parse(sqlReader[0].ToString())].addEmptyNPC(TeamNPCNum);
+                // addEmptyNPC counts each member into sumNPC, so the saved count is set after it.
+                teams[int.Parse(sqlReader[0].ToString())].sumNPC = int.Parse(sqlReader[3].ToString());
                 yield return null;
             }
-        }
-        saveGameObject.text = ("正在获取角色tag");
-        // Tags are read only after every team is filled. Each row addresses a character by team
-        // index and position within that team.
-        sqlReader = sqlhelp.ReadFullTable("AllTag");
-        while (sqlReader.Read())
-        {
-            // Tags are appended to npcTag, so reading into characters that already carry tags
-            // would add duplicates.
-            teams[int.Parse(sqlReader[1].ToString())].NPC[int.Parse(sqlReader[2].ToString())].npcTag.Add(Tags[int.Parse(sqlReader[0].ToString())]);
-            yield return null;
-        }
-        //下一题设置
-        // UpdateNextFilm sorts NPC by power, so it runs only after every tag has found its member.
-        for (int i = 0; i < 8; i++)
-        {
-            teams[i].UpdateNextFilm();
-        }
-        sqlhelp.CloseConnection();
-        maskPanel.SetActive(false);
+            saveGameObject.text = ("正在获取角色信息");
+            // Eight TeamNPC tables are read no matter how many teams were saved, so teams needs at
+            // least eight entries.
+            for (int i = 0; i < 8; i++)
+            {
+                sqlReader = sqlhelp.ReadFullTable("TeamNPC" + i.ToString());
+                //读取存档npc信息
+                while (sqlReader.Read())
+                {
+                    // Column 0 is the position n2 from AllSave. It must be smaller than the TeamNPCNum
+                    // count created above.
+                    NPCMain thisnpc = teams[i].NPC[int.Parse(sqlReader[0].ToString())];
 
+                    //导入角色信息
+
+                    thisnpc.NPCName = sqlReader[1].ToString();
+                    thisnpc.Gender = int.Parse(sqlReader[2].ToString());
+                    thisnpc.NPCIntroduce = sqlReader[3].ToString();
+                    thisnpc.NPCRecord = sqlReader[4].ToString();
+                    thisnpc.NPCStory = sqlReader[5].ToString();
+                    thisnpc.birth = sqlReader[6].ToString();
+                    thisnpc.roundNum = int.Parse(sqlReader[7].ToString());
+
+                    thisnpc.goodness = int.Parse(sqlReader[8].ToString());
+                    thisnpc.powerRoll = int.Parse(sqlReader[9].ToString());
+                    thisnpc.powerTeamRoll = int.Parse(sqlReader[10].ToString());
+                    thisnpc.isCopy = sqlReader[11].ToString() == "1" ? true : false;
+                    thisnpc.isDied = sqlReader[12].ToString() == "1" ? true : false;
+
+                    thisnpc.npcPower = float.Parse(sqlReader[13].ToString());
+                    thisnpc.npcPotential = float.Parse(sqlReader[14].ToString());
+                    thisnpc.npcGold = float.Parse(sqlReader[15].ToString());
+                    thisnpc.npcGoldType = GoldTypes[int.Parse(sqlReader[16].ToString())];
+                    thisnpc.npcGoldLevel = (GoldLevel)int.Parse(sqlReader[17].ToString());
+                    thisnpc.npcGNL = (GNLType)int.Parse(sqlReader[18].ToString());
+
+                    thisnpc.npcPowerPoint = float.Parse(sqlReader[19].ToString());
+                    thisnpc.npcGNLPoint = float.Parse(sqlReader[20].ToString());
+                    thisnpc.npcLivePoint = float.Parse(sqlReader[21].ToString());
+                    thisnpc.npcGoldPoint = float.Parse(sqlReader[22].ToString());
+                    thisnpc.EXnpcLivePoint = float.Parse(sqlReader[23].ToString());
+                    thisnpc.maxWinPoint = float.Parse(sqlReader[24].ToString());
+                    thisnpc.hideEXLievPoint = float.Parse(sqlReader[25].ToString());
+                    thisnpc.professionPowerPoint = float.Parse(sqlReader[26].ToString());
+                    thisnpc.professionGNLPoint = float.Parse(sqlReader[27].ToString());
+                    thisnpc.professionLivePoint = float.Parse(sqlReader[28].ToString());
+                    thisnpc.professionGoldPoint = float.Parse(sqlReader[29].ToString());
+                    thisnpc.EXProfessionLivePoint = float.Parse(sqlReader[30].ToString());
+                    if (int.Parse(sqlReader[31].ToString()) != -1)
+                    {
+                        thisnpc.mindLight = Mind[int.Parse(sqlReader[31].ToString())];
+                    }
+                    if (int.Parse(sqlReader[32].ToString()) != -1)
+                    {
+                        thisnpc.myLove = teams[i].NPC[int.Parse(sqlReader[32].ToString())];
+                    }
+                    thisnpc.loveStatus = int.Parse(sqlReader[33].ToString());
+                    if (int.Parse(sqlReader[34].ToString()) != -1)
+                    {
+                        thisnpc.myCompanion = teams[i].NPC[int.Parse(sqlReader[34].ToString())];
+                    }
+                    thisnpc.companionStatus = int.Parse(sqlReader[35].ToString());
+                    thisnpc.NPC_image.sprite = sprite[int.Parse(sqlReader[36].ToString())];
+                    for (int j = 0; j < 6; j++)
+                    {
+                        thisnpc.points[j] = float.Parse(sqlReader[37 + j].ToString());
+                        thisnpc.pointsInfluence[j] = float.Parse(sqlReader[43 + j].ToString());
+                        thisnpc.pointsGrowing[j] = float.Parse(sqlReader[49 + j].ToString());
+                    }
+
+                    for (int j = 0; j < 5; j++)
+                    {
+                        if (int.Parse(sqlReader[55 + j].ToString()) >= 0)
+                            thisnpc.AddEquipment(equipment[int.Parse(sqlReader[55 + j].ToString())], j);
+
+                    }
+
+                    //其它信息的读档
+                    thisnpc.UpdateMyPanel();
+                    yield return null;
+                }
+            }
+            saveGameObject.text = ("正在获取角色tag");
+            // Tags are read only after every team is filled. Each row addresses a character by team
+            // index and position within that team.
+            sqlReader = sqlhelp.ReadFullTable("AllTag");
+            while (sqlReader.Read())
+            {
+                // Tags are appended to npcTag, so reading into characters that already carry tags
+                // would add duplicates.
+                teams[int.Parse(sqlReader[1].ToString())].NPC[int.Parse(sqlReader[2].ToString())].npcTag.Add(Tags[int.Parse(sqlReader[0].ToString())]);
+                yield return null;
+            }
+            //下一题设置
+            // UpdateNextFilm sorts NPC by power, so it runs only after every tag has found its member.
+            for (int i = 0; i < 8; i++)
+            {
+                teams[i].UpdateNextFilm();
+            }
+            sqlhelp.CloseConnection();
+            maskPanel.SetActive(false);
+
+        }
+        finally
+        {
+            sqlhelp.CloseConnection();
+            maskPanel.SetActive(false);
+        }
     }
 
     //启动时加载的词典

@@ -18,18 +18,17 @@ public class LoadPanel : MonoBehaviour
         DirectoryInfo root = new DirectoryInfo("Assets/");
         //获取文件夹内所有文件
         FileInfo[] files = root.GetFiles("*.db", SearchOption.AllDirectories);
-        // Listed by name, so that file i is slot i+1 on every platform.
-        System.Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
         for (int i = 0; i < files.Length; i++)
         {
             // Trim to the part from Assets on, so digits earlier in the full path don't count.
             string str = files[i].ToString().Substring(files[i].ToString().IndexOf("Assets"));
-            // File i counts as slot i+1 if that number appears anywhere in its path; Buttons needs
-            // an entry for each such index.
-            if (str.Contains((i + 1).ToString()))
+            // A file named by a slot's number, such as Assets/2.db, marks that slot's button
+            // wherever it comes in the listing; other files, such as 98.db, mark none.
+            int n;
+            if (int.TryParse(Path.GetFileNameWithoutExtension(str), out n) && n >= 1 && n <= Buttons.Length)
             {
-                Buttons[i].transform.GetChild(0).GetComponent<Text>().text = "存档" + (i+1) + "\n轮数：" + PlayerPrefs.GetInt("saveRound" + (i+1)).ToString();
-                Buttons[i].GetComponent<Image>().color = Color.red;
+                Buttons[n - 1].transform.GetChild(0).GetComponent<Text>().text = "存档" + n + "\n轮数：" + PlayerPrefs.GetInt("saveRound" + n).ToString();
+                Buttons[n - 1].GetComponent<Image>().color = Color.red;
             }
 
         }

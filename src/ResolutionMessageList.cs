@@ -71,6 +71,7 @@ public class ResolutionMessageList : MonoBehaviour
             PlayerPrefs.SetInt(allTeamResolutions[i].name + n + "y3", System.Convert.ToInt32(allTeamResolutions[i].yzd_motuozhanshen));
             PlayerPrefs.SetInt(allTeamResolutions[i].name + n + "y4", System.Convert.ToInt32(allTeamResolutions[i].yzd_renzhenduo));
             PlayerPrefs.SetInt(allTeamResolutions[i].name + n + "y5", System.Convert.ToInt32(allTeamResolutions[i].yzd_wumingjiaopai));
+            PlayerPrefs.SetInt(allTeamResolutions[i].name + n + "e1", System.Convert.ToInt32(allTeamResolutions[i].emd_yousifenlie));
         }
     }
     /// <summary>
@@ -117,6 +118,7 @@ public class ResolutionMessageList : MonoBehaviour
             allTeamResolutions[i].yzd_motuozhanshen = PlayerPrefs.GetInt(allTeamResolutions[i].name + n + "y3") == 1 ? true : false;
             allTeamResolutions[i].yzd_renzhenduo = PlayerPrefs.GetInt(allTeamResolutions[i].name + n + "y4") == 1 ? true : false;
             allTeamResolutions[i].yzd_wumingjiaopai = PlayerPrefs.GetInt(allTeamResolutions[i].name + n + "y5") == 1 ? true : false;
+            allTeamResolutions[i].emd_yousifenlie = PlayerPrefs.GetInt(allTeamResolutions[i].name + n + "e1") == 1 ? true : false;
         }
 
         // These indices are unlocked after every load whatever the slot holds, so a reset slot
@@ -172,6 +174,7 @@ public class ResolutionMessageList : MonoBehaviour
             PlayerPrefs.SetInt(allTeamResolutions[i].name + n + "y3",0);
             PlayerPrefs.SetInt(allTeamResolutions[i].name + n + "y4",0);
             PlayerPrefs.SetInt(allTeamResolutions[i].name + n + "y5",0);
+            PlayerPrefs.SetInt(allTeamResolutions[i].name + n + "e1",0);
         }
         // Reloads so the objects in memory match the zeroed slot, with the base set unlocked.
         Load(n);

@@ -77,6 +77,9 @@ public class RoundAttributePanel : MonoBehaviour
             case 4:
                 taskNameText.GetComponent<Text>().text = "挑战-战斗力参数";
                 break;
+            case 5:
+                taskNameText.GetComponent<Text>().text = "挑战-战斗力";
+                break;
         }
         m_sw[0] = true;
     }
@@ -123,10 +126,9 @@ public class RoundAttributePanel : MonoBehaviour
         else if (m_sw[2])
         {
             m_time += Time.deltaTime;
-            // The bar lerps from the old to the new progress over 1 unit of m_time, but the step
-            // ends at 0.5s, so it only covers half the gap before the next member's jump.
+            // The bar lerps from the old to the new progress over the 0.5s step.
             NPCPanel.transform.localScale =new Vector3(1f,m_time<0.1f?1f*m_time*10:1f,1f);
-            bar.transform.localScale = new Vector3(progress[0]/100+m_time*(progress[1]/100-progress[0]/100),1f ,1f);
+            bar.transform.localScale = new Vector3(progress[0]/100+Mathf.Min(m_time*2,1f)*(progress[1]/100-progress[0]/100),1f ,1f);
             if (m_time>=.5f)
             {
                 // The fail check runs first, but the pass check below can overwrite it, so

@@ -196,8 +196,8 @@ public class RoundFightPanel : MonoBehaviour
         }
         if (m_sw[3])
         {
-            // Counts from 0 to 2 at double speed. The numbers only rise during the first half
-            // second, and after that they stay just short of the totals.
+            // Counts from 0 to 2 at double speed. The numbers rise during the first half second,
+            // and the totals are shown when the count ends and m_time is set back to 1.
             m_time += Time.deltaTime*2;
             if (m_time > 2)
             {
@@ -207,7 +207,7 @@ public class RoundFightPanel : MonoBehaviour
                 m_sw[4] = true;
                 whitePanel.SetActive(true);
             }
-            if (m_time < 1)
+            if (m_time <= 1)
             {
                 NPCPowObject.GetComponent<Text>().text = ((int)(NPCPowers * m_time)).ToString();
                 MonsterPowObject.GetComponent<Text>().text = ((int)(MonsterPowers * m_time)).ToString();

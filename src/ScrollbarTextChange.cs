@@ -24,7 +24,6 @@ public class ScrollbarTextChange : MonoBehaviour
     /// </summary>
     public void change()
     {
-        // Type 2 writes no text; only value is updated.
         if (type == 0)
         {
             text.text = m_string + (int)(basicValue + maxScrollbarValue * scrollbar.value);
@@ -32,6 +31,10 @@ public class ScrollbarTextChange : MonoBehaviour
         if (type == 1)
         {
             text.text = m_string + (basicValue + (maxScrollbarValue * scrollbar.value)).ToString("f2");
+        }
+        if (type == 2)
+        {
+            text.text = m_string + ((basicValue + (maxScrollbarValue * scrollbar.value)) * 100).ToString("f0") + "%";
         }
         value = basicValue + (maxScrollbarValue * scrollbar.value);
     }

@@ -813,17 +813,18 @@ public class WallBreakenBasic : MonoBehaviour
     //对话主体
     public void DialogMain(int chanum,string[] strs)
     {
-        // This sets the dialogue array only. nowNum is left as it is.
+        // A new dialogue starts from its first line.
         DialogOn(chanum);
         nowStrings = strs;
+        nowNum = 0;
     }
 
     //点击下一步键
     public void DialogClick()
     {
         // Every click checks this first: any dialogue shorter than five lines is swapped for
-        // zs_stringEnd with portrait 2. The rest of the method then reads the new array at the
-        // current nowNum.
+        // zs_stringEnd with portrait 2. The rest of the method then reads the new array from its
+        // first line.
         if(nowStrings.Length < 5)
         {
             DialogMain(2, zs_stringEnd);

@@ -32,6 +32,12 @@ public class CreateTests : GameTest
         Assert.Contains(GameAssets.basicTags[0], npc.npcTag);
         Assert.Equal(GameAssets.spGoldTypes[1], npc.npcGoldType);
         Assert.True(System.IO.File.Exists("Assets/98.db"));
+        var label = Get<ScrollbarTextChange>(Form + "Scrollbars/Scroll1");
+        label.type = 2;
+        label.basicValue = 0;
+        label.maxScrollbarValue = 1;
+        Run("click Canvas/OpenCreate", "set " + Form + "Scrollbars/Scroll1 0.25");
+        Assert.Equal("修正：25%", TextOf(Form + "Scrollbars/Scroll1/Text"));
     }
 
     [Fact]
@@ -63,6 +69,9 @@ public class CreateTests : GameTest
         StartGame();
         CreateMember("林小雨", 4, 0, 1);
         CreateMember("赵大山", 1, 2, 3);
+        // A save that fails on an item missing from the lists keeps the last one.
+        DataSqlite.Instance.createPanelnpcList.transform.GetChild(0).GetComponent<NPCMain>().equipment[0] = GameAssets.Asset<Equipment>("未登记的装备");
+        CreateMember("王小明", 0, 0, 0);
         GameAssets.dataSave = null;
         Host.Start();
         StartGame();

@@ -27,10 +27,12 @@ public class SaveTests : GameTest
             + string.Join(",", n.equipment.Where(e => e).Select(e => e.m_name))).OrderBy(x => x).ToList();
         int entrants = team.sumNPC;
         GameAssets.resolutions[5].isOn = true;
+        GameAssets.teamResolutions[6].emd_yousifenlie = true;
         Run("click Canvas/Save", "frames 20", "click Canvas/Next", "frames 20");
         DataSqlite.Instance.dateOption.n = 2;
         Run("click Canvas/Save", "frames 20");
         GameAssets.resolutions[5].isOn = false;
+        GameAssets.teamResolutions[6].emd_yousifenlie = false;
 
         Run("click Canvas/OpenLoad");
         Assert.Equal("存档1\n轮数：3", TextOf("Canvas/LoadPanel/Slot1/Text"));
@@ -43,7 +45,13 @@ public class SaveTests : GameTest
         Assert.Equal(saved, team.NPC.Select(n => n.NPCName + n.npcGNL + (int)n.points[0] + string.Join(",", n.npcTag.Select(t => t.tagName))
             + string.Join(",", n.equipment.Where(e => e).Select(e => e.m_name))).OrderBy(x => x));
         Assert.Equal(entrants, team.sumNPC);
+        Assert.Equal(3, NextButton.Instance.roundNumber);
         Assert.True(GameAssets.resolutions[5].isOn);
+        Assert.True(GameAssets.teamResolutions[6].emd_yousifenlie);
+        // A slot whose file is gone fails to load, and the screen is freed again.
+        File.Delete("Assets/1.db");
+        Run("click Canvas/OpenLoad", "click Canvas/LoadPanel/Slot1", "click Canvas/LoadPanel/Question/Load", "frames 20");
+        Assert.Null(Host.Find("Canvas/Mask"));
     }
 
     [Fact]
@@ -63,7 +71,9 @@ public class SaveTests : GameTest
         StartGame(rounds: 2);
         DataSqlite.Instance.dateOption.n = 2;
         Run("click Canvas/Save", "frames 20");
-        Run("click Canvas/OpenLoad", "click Canvas/LoadPanel/Slot2", "click Canvas/LoadPanel/Question/New", "frames 40");
+        Run("click Canvas/OpenLoad");
+        Assert.Equal(Color.red, Get<Image>("Canvas/LoadPanel/Slot2").color);
+        Run("click Canvas/LoadPanel/Slot2", "click Canvas/LoadPanel/Question/New", "frames 40");
         Assert.Equal(0, PlayerPrefs.GetInt("saveRound2"));
         Run("click Canvas/OpenLoad", "click Canvas/LoadPanel/Slot2", "click Canvas/LoadPanel/Question/Load", "frames 40");
         Assert.Equal(0, Team("中州队").npcCount);

@@ -33,6 +33,9 @@ public class WallBreakenTests : GameTest
         Run("click Canvas/Dialog/Panel", "click Canvas/Dialog/Panel", "click Canvas/Dialog/Panel");
         Assert.Equal("以上", wall.dialogText.text);
         Assert.Null(Host.Find("Canvas/Dialog"));
+        wall.td_fiveNum = 12;
+        Run("click Canvas/Next", "click Canvas/Dialog/Panel");
+        Assert.Equal("非常感谢你的数据，但也正因此，我做了些不得了的事情。", TextOf("Canvas/Dialog/Panel/Text"));
     }
 
     [Fact]
