@@ -421,7 +421,6 @@ public class DataSqlite : MonoBehaviour
                 yield return null;
             }
             sqlhelp.ExecuteQuery("COMMIT");
-            sqlhelp.CloseConnection();
         }
         finally
         {
@@ -568,9 +567,6 @@ public class DataSqlite : MonoBehaviour
             {
                 teams[i].UpdateNextFilm();
             }
-            sqlhelp.CloseConnection();
-            maskPanel.SetActive(false);
-
         }
         finally
         {
