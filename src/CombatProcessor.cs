@@ -1105,8 +1105,10 @@ public class CombatProcessor : MonoBehaviour
                                 }
                             }
                             taskRecord += "【遭遇】遇到了" + groups[randm].team.team.teamName + "的" + groups[randm].groupName + "，原本即将开战，却引来了多队大混战。" + meet_melee[Random.Range(0, meet_melee.Length)] + "除了他们以外，还有";
-                            for (int i = 2; i < groupList.Count; i++)
+                            for (int i = 0; i < groupList.Count; i++)
                             {
+                                // The acting and the met group are named above.
+                                if (groupList[i] == groups[groupNum] || groupList[i] == groups[randm]) continue;
                                 taskRecord += groupList[i].team.team.teamName + "的" + groupList[i].groupName + "队、";
                             }
                             if(groupList.Count<=2)

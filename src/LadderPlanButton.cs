@@ -38,7 +38,7 @@ public class LadderPlanButton : MonoBehaviour, IPointerClickHandler
             POGMain.Instance.LadderPlan_goldPoint += goldPoint;
             POGMain.Instance.LadderPlan_powerPoint += powerPoint;
             POGMain.Instance.LadderPlan_GNLPoint += GNLPoint;
-            POGMain.Instance.LadderPlan_livePoint += livePoint;
+            POGMain.Instance.LadderPlan_livePoint += livePoint + EXLivePoint;
             POGMain.Instance.LadderPlan_Potential += Potential;
 
             if (is_fixtrue)

@@ -2363,6 +2363,8 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
             // 19.
             npcPower+= (points[i]+equipmentPoints[i])* (1+pointsInfluence[i]+ equipmentPointsInfluence[i]+ npcGoldType.pointsInfluence[i]);
         }
+        // A drawn mind light adds its power to the raw sum, so it outlasts each recomputation.
+        npcPower += mindLight ? mindLight.ML_Power : 0;
         // The returned value includes team, personal and profession modifiers. npcPower itself
         // keeps only the raw sum, and that raw sum is what other members and teams compare
         // against.

@@ -164,9 +164,6 @@ public class NPCViewMain : MonoBehaviour
                 text.text = "B";
                 text.fontSize = 150;
                 text.color = new Color(0.5f, 1, 1);
-                // Subtracting alpha 0.5 makes only the give-panel B grade half transparent; the
-                // other two grade switches keep it opaque.
-                text.color -= new Color(0, 0, 0, 0.5f);
                 equipmentGivePoint.color = new Color(0.5f, 1, 1);
                 break;
             case 3:
@@ -274,11 +271,9 @@ public class NPCViewMain : MonoBehaviour
                 equipmentLevelPanel[level].transform.GetChild(_num[level]).gameObject.SetActive(true);
                 _num[level]++;
             }
-
-            // Yields after every catalogue entry, so the list fills over one frame per item,
-            // including skipped ones.
-            yield return null;
         }
+        // The list fills at once, so a reopened panel is never filled by two calls at a time.
+        yield return null;
         // Rebuilt again at the end because slots were activated after the first rebuild.
         LayoutRebuilder.ForceRebuildLayoutImmediate(equipmentLevelPanel[0].transform.parent.GetComponent<RectTransform>());
 

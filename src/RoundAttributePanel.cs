@@ -244,9 +244,9 @@ public class RoundAttributePanel : MonoBehaviour
         else if (m_sw[4])
         {
             m_time += Time.deltaTime;
-            // Moves the bar's parent upward by an amount that grows every frame while the text
-            // fades in over 1s.
-            bar.transform.parent.position = new Vector3(bar.transform.parent.position.x,bar.transform.parent.position.y+ 8 * m_time,bar.transform.parent.position.z);
+            // Moves the bar's parent upward ever faster while the text fades in over 1s: 8 × m_time
+            // a frame at 60 frames a second, scaled by the frame's length at any other rate.
+            bar.transform.parent.position = new Vector3(bar.transform.parent.position.x,bar.transform.parent.position.y+ 8 * m_time * Time.deltaTime * 60,bar.transform.parent.position.z);
             addText.color = new Color(1f,1f,0f,m_time);
             if (m_time > 1f)
             {
