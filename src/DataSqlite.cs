@@ -129,11 +129,11 @@ public class DataSqlite : MonoBehaviour
             sqlhelp.ExecuteQuery("DELETE FROM AllTag");
             Debug.Log("存档2");
             //保存新的数据
-            int npcist = createPanelnpcList.transform.childCount;
+            int npcCount = createPanelnpcList.transform.childCount;
 
 
 
-            for (int n = 0; n < npcist; n++)
+            for (int n = 0; n < npcCount; n++)
             {
                 NPCMain thisnpc = createPanelnpcList.transform.GetChild(n).GetComponent<NPCMain>();
 

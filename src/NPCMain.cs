@@ -663,9 +663,9 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
         //健康值+7彩
         if (Effect[5])
         {
-            int ff = Random.Range(0, 4);
-            health -= ff;
-            NPCStory += "因为混沌的武器受到了" + ff + "伤害";
+            int chaosDamage = Random.Range(0, 4);
+            health -= chaosDamage;
+            NPCStory += "因为混沌的武器受到了" + chaosDamage + "伤害";
         }
 
         if (Random.Range(0f, 1f) > winPoint)
@@ -691,12 +691,12 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
                 // Damage doubles per difficulty step, 2^(difficultyLevel + 1). Level 2 gives 8;
                 // Effect 14 halves it to 4; Effect 15 then gives 4 × 7 / 10 = 2 by integer
                 // division.
-                int jjj = (int)Mathf.Pow(2, film.difficultyLevel + 1);
+                int damage = (int)Mathf.Pow(2, film.difficultyLevel + 1);
                 if (Effect[14])
-                    jjj /= 2;
+                    damage /= 2;
                 if (Effect[15])
-                    jjj = jjj * 7 / 10;
-                health -= jjj;
+                    damage = damage * 7 / 10;
+                health -= damage;
                 if(Effect[20])
                 {
                     health += Random.Range(1, 5);
@@ -820,9 +820,9 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
         //健康值+7彩
         if (Effect[5])
         {
-            int ff = Random.Range(0, 4);
-            health -= ff;
-            NPCStory += "因为混沌的武器受到了" + ff + "伤害";
+            int chaosDamage = Random.Range(0, 4);
+            health -= chaosDamage;
+            NPCStory += "因为混沌的武器受到了" + chaosDamage + "伤害";
         }
         if (Random.Range(0f, 1f) > winPoint)
         {
@@ -840,12 +840,12 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
             }
             else
             {
-                int jjj = (int)Mathf.Pow(2, film.difficultyLevel + 1);
+                int damage = (int)Mathf.Pow(2, film.difficultyLevel + 1);
                 if (Effect[14])
-                    jjj /= 2;
+                    damage /= 2;
                 if (Effect[15])
-                    jjj = jjj * 7 / 10;
-                health -= jjj;
+                    damage = damage * 7 / 10;
+                health -= damage;
                 if (Effect[20])
                 {
                     health += Random.Range(1, 5);
@@ -964,9 +964,9 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
         //健康值+7彩
         if (Effect[5])
         {
-            int ff = Random.Range(0, 4);
-            health -= ff;
-            NPCStory += "因为混沌的武器受到了" + ff + "伤害";
+            int chaosDamage = Random.Range(0, 4);
+            health -= chaosDamage;
+            NPCStory += "因为混沌的武器受到了" + chaosDamage + "伤害";
         }
         if (Random.Range(0f, 1f) > winPoint)
         {
@@ -985,12 +985,12 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
             }
             else
             {
-                int jjj = (int)Mathf.Pow(2, film.difficultyLevel + 1);
+                int damage = (int)Mathf.Pow(2, film.difficultyLevel + 1);
                 if (Effect[14])
-                    jjj /= 2;
+                    damage /= 2;
                 if (Effect[15])
-                    jjj = jjj * 7 / 10;
-                health -= jjj;
+                    damage = damage * 7 / 10;
+                health -= damage;
                 if (Effect[20])
                 {
                     health += Random.Range(1, 5);

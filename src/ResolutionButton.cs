@@ -18,14 +18,14 @@ public class ResolutionButton : MonoBehaviour,IPointerClickHandler
         {
             // The child order of the panel prefab (icon, name, cost, text, confirm button) is
             // assumed by the index lookups below.
-            GameObject chiuld = Instantiate(ResolutionPanel, transform.parent.parent.parent);//传递父物体必须转换数据类型，transform为文件类型
+            GameObject child = Instantiate(ResolutionPanel, transform.parent.parent.parent);//传递父物体必须转换数据类型，transform为文件类型
 
-            chiuld.transform.GetChild(0).GetComponent<Image>().sprite = GetComponent<Image>().sprite;
-            chiuld.transform.GetChild(1).GetComponent<Text>().text = thisResolution.ResolutionName;
-            chiuld.transform.GetChild(2).GetComponent<Text>().text = "所需点数" + thisResolution.needPoint;
-            chiuld.transform.GetChild(3).GetChild(0).GetComponent<Text>().text = thisResolution.ResolutionIntroduce;
-            chiuld.transform.GetChild(4).GetComponent<ResolutionEnter>().resolutionImage = this;
-            chiuld.GetComponent<ResolutionPanel>().thisResolution = thisResolution;
+            child.transform.GetChild(0).GetComponent<Image>().sprite = GetComponent<Image>().sprite;
+            child.transform.GetChild(1).GetComponent<Text>().text = thisResolution.ResolutionName;
+            child.transform.GetChild(2).GetComponent<Text>().text = "所需点数" + thisResolution.needPoint;
+            child.transform.GetChild(3).GetChild(0).GetComponent<Text>().text = thisResolution.ResolutionIntroduce;
+            child.transform.GetChild(4).GetComponent<ResolutionEnter>().resolutionImage = this;
+            child.GetComponent<ResolutionPanel>().thisResolution = thisResolution;
             transform.parent.parent.parent.parent.GetComponent<GameObjectsFolder>().istrue = true;
         }
     }

@@ -38,10 +38,10 @@ public class ResolutionEnter : MonoBehaviour, IPointerClickHandler
             transform.parent.parent.GetComponent<ResolutionMainPanel>().LevelUpResolution(resolutionImage.thisResolution);//更改队伍新分配数值
             // Unlocks each follow-up node directly; nodes with more than one prerequisite are
             // opened by whichever is bought first.
-            foreach(var varible in resolutionImage.GetComponent<ResolutionButton>().nextResolutionButtons)
+            foreach(var nextResolutionButton in resolutionImage.GetComponent<ResolutionButton>().nextResolutionButtons)
             {
-                varible.thisResolution.isAble = true;//直接解锁下位判断
-                varible.UpdatePanel();
+                nextResolutionButton.thisResolution.isAble = true;//直接解锁下位判断
+                nextResolutionButton.UpdatePanel();
             }
 
         }
