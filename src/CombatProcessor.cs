@@ -1486,7 +1486,7 @@ public class CombatProcessor : MonoBehaviour
                 {
                     // Each survivor gets the group gold × its gold point / 6.
                     team.groups[i].npcs[j].AddGold(team.groups[i].allGold * team.groups[i].npcs[j].GetNPCGoldPoint() / 6, nowHorrorFilm);
-                    float pointA = team.groups[i].npcs[j].GetNPCPower();
+                    team.groups[i].npcs[j].GetNPCPower();
                 }
 
                 allNum += team.groups[i].npcs.Count;

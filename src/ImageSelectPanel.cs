@@ -14,12 +14,10 @@ public class ImageSelectPanel : MonoBehaviour
     public void Awake()
     {
         int _n = allSprite.Length;
-        ImageSelect imageSelect;
         // Needs at least as many children under selectPanel as sprites, or GetChild throws.
         for (int i = 0; i < _n; i++)
         {
             selectPanel.transform.GetChild(i).GetComponent<Image>().sprite = allSprite[i];
-            imageSelect = selectPanel.transform.GetChild(i).GetComponent<ImageSelect>();
             selectPanel.transform.GetChild(i).gameObject.SetActive(true);
         }
     }

@@ -277,8 +277,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
             AddTag(NPCTagList.Instance.specialTag[17]);
             hideEXLievPoint += 2;
             // The int Range(0, 1) always returns 0, so this branch always runs.
-            int rr = UnityEngine.Random.Range(0, 1);
-            if (rr == 0)
+            if (UnityEngine.Random.Range(0, 1) == 0)
             {
                 NPCName = "莉莉丝";
                 birth = "当光芒落尽的时候，你是这个世界最后的星辰。";
@@ -1790,8 +1789,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
                 {
                     NPCStory += GetNPCName() + "在此刻，被" + myTeam.NPC[i].GetNPCName() + "的";
                     List<string> titleList = new List<string>();
-                    int rrr = UnityEngine.Random.Range(0, 3);
-                    switch(rrr)
+                    switch(UnityEngine.Random.Range(0, 3))
                     {
                         case 0:
                             titleList.Add("思想");
@@ -1833,8 +1831,7 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
                         NPCStory += "和" + titleList[titleList.Count - 1];
                     }
                     NPCStory += "所折服，爱上了";
-                    rrr = myTeam.NPC[i].Gender;
-                    switch (rrr)
+                    switch (myTeam.NPC[i].Gender)
                     {
                         case 0:
                             NPCStory += "她。";
