@@ -18,6 +18,6 @@ public class CameraRotation : MonoBehaviour
     void Update()
     {
         // The step is per frame, not scaled by Time.deltaTime, so speed follows frame rate.
-        m_transform.transform.Rotate(new Vector3(0.0f, 0.01f, 0.0f));
+        m_transform.Rotate(new Vector3(0.0f, 0.01f, 0.0f));
     }
 }

@@ -81,14 +81,14 @@ public class RoundSelectPanel : MonoBehaviour
             // null.
             if (optionList.Options[i].needTag && tagList.Contains(optionList.Options[i].needTag))
             {
-                GameObject S = Object.Instantiate(select, selectPanel.transform) as GameObject;
+                GameObject S = Object.Instantiate(select, selectPanel.transform);
                 S.transform.GetChild(0).GetComponent<Text>().text = (optionList.Options[i].needTag ? "(" + optionList.Options[i].needTag.tagName + ")" : "") + optionList.Options[i].introduce;
                 S.GetComponent<Image>().color = optionList.Options[i].needTag ? Color.yellow : Color.white;
                 S.GetComponent<OptionSelectButton>().N = i;
             }
             else if (!optionList.Options[i].needTag)
             {
-                GameObject S = Object.Instantiate(select, selectPanel.transform) as GameObject;
+                GameObject S = Object.Instantiate(select, selectPanel.transform);
                 S.transform.GetChild(0).GetComponent<Text>().text = (optionList.Options[i].needTag ? "(" + optionList.Options[i].needTag.tagName + ")" : "") + optionList.Options[i].introduce;
                 S.GetComponent<Image>().color = optionList.Options[i].needTag ? Color.yellow : Color.white;
                 S.GetComponent<OptionSelectButton>().N = i;
