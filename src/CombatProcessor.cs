@@ -437,7 +437,7 @@ public class CombatProcessor : MonoBehaviour
         }
 
 
-        record = record + "\n" + NPCa.NPCName + "的胜率为: " + (WinPointA * 100).ToString("f2") + "%" + "\n" + NPCb.NPCName + "的胜率为: " + (WinPointB * 100).ToString("f2") + "%"; ;
+        record = record + "\n" + NPCa.NPCName + "的胜率为: " + (WinPointA * 100).ToString("f2") + "%" + "\n" + NPCb.NPCName + "的胜率为: " + (WinPointB * 100).ToString("f2") + "%";
 
         // Random.Range(0f,1f) is inclusive on both ends, so with WinPointA at its cap there is
         // still a small chance for B.
@@ -1064,7 +1064,7 @@ public class CombatProcessor : MonoBehaviour
                     {
                         if (randm == groupNum)
                         {
-                            taskRecord += "【遭遇】到处乱逛，" + meet_myself[Random.Range(0, meet_myself.Length)] + "没有遇到任何团队"; ;
+                            taskRecord += "【遭遇】到处乱逛，" + meet_myself[Random.Range(0, meet_myself.Length)] + "没有遇到任何团队";
                             FightNpc(groupNum, 5, 1.2f, 0, 0, 1, ref taskRecord);
                         }
                         else
