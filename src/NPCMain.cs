@@ -1199,9 +1199,9 @@ public class NPCMain : MonoBehaviour, IPointerClickHandler
             }
             npcGold -= goldLvelNeed[(int)npcGoldLevel];
             npcGoldLevel++;
-            // Only odd levels and every level from 9 up are written to the record, to keep the log
+            // Only odd levels and every level from S1 up are written to the record, to keep the log
             // short.
-            if((int)npcGoldLevel % 2 == 1 || (int)npcGoldLevel >= 9)
+            if((int)npcGoldLevel % 2 == 1 || npcGoldLevel >= GoldLevel.S1)
             {
                 NPCRecord += NPCName + "在经历了" + film.HorrorFilmname + "后，兑换到达了" + npcGoldLevel + "\n\n";
             }
